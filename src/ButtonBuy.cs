@@ -150,8 +150,7 @@ public class ButtonBuy : MonoBehaviour {
   }
 
   /// <summary>
-  /// Completes a bomb purchase after a coin pack is bought; 0 means a plain coin purchase, and ID 4
-  /// is not completed here.
+  /// Completes a bomb purchase after a coin pack is bought; 0 means a plain coin purchase.
   /// </summary>
   public static void BuyBombCallBackTrueStore(int iD) {
     if (iD == 0)
@@ -164,6 +163,9 @@ public class ButtonBuy : MonoBehaviour {
     }
     if (iD == 3) {
       BuyBomb((int)Mathf.Round(Prices[2] * PrMod), 15);
+    }
+    if (iD == 4) {
+      BuyBomb((int)Mathf.Round(Prices[3] * PrMod), 50);
     }
     StoreManager.UpdateNumberOfMoney();
   }

@@ -259,7 +259,7 @@ public class ButtonManager : MonoBehaviour {
 				
 					Prefabs._Buttons[5].SetActiveRecursively(true);
 					
-					MenuManager.Fade( Prefabs._Buttons[5] );
+					MenuManager.Fade( Prefabs._Buttons[5], 0 );
 				
 					Prefabs._Buttons[12].GetComponent<StoreList>().UpdateDigits();
 					

@@ -5,13 +5,12 @@ public enum FadeFlashLevel { IN, OUT, STOP }
 public enum StateAllert {stop, opening, waiting, closing}
 public enum SponsorPayActivity {show, deltacoins, showUnlock}
 public enum StateScreenEngine {_null, Moving, Zooming}
-public enum _Sign{ _Plus, _Minus, _Destroy }
 public enum GiftButton {opening, closing, stop}
 /// <summary>
 /// Declaration order differs from value order. Int casts use the explicit values, so WaitForExplode
 /// is 3.
 /// </summary>
-public enum ProcessBomb {PlacingBombs = 0, WaitForExplode = 3, Destroying = 1, Waiting3sec = 2, Finish = 4} 
+public enum ProcessBomb {PlacingBombs = 0, NoAction = PlacingBombs, WaitForExplode = 3, Destroying = 1, Waiting3sec = 2, Finish = 4} 
 /// <summary>
 /// dm_500 through dm_buyapp take 0 to 6, and _null is 7, one past the last.
 /// </summary>

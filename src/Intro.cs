@@ -106,6 +106,7 @@ public class intro: MonoBehaviour
 					OptimizationLoading.LoadLevelScene();
 				}
 				MenuManager.ActiveMenu((int)MenuManager.Ins.MainMenu);
+				if (GiveEveryDay()) Message.Show(1);
 				timer = 777;
 			}
 			

@@ -10,6 +10,7 @@ public class MenuManager : MonoBehaviour
     public static bool Version = false;
     public static GameObject[] elements = new GameObject[20];
     public enum MeshNum { Digits = 1, Beam = 3, IconList = 4 }
+    public enum Ins { MainMenu = 1, Planet = 6, Planet2 = 7 }
     public static DefineID[] elementsMesh = new DefineID[20];
     public static GameObject[] cities = new GameObject[20];
     public static bool[] citiesActive = new bool[20];
@@ -212,6 +213,9 @@ public class MenuManager : MonoBehaviour
     {
         Debug.Log("APPdeal_start");
         StatsSDK.init(IDAdMob, "YOUR_APP_ID", "YOUR_APP_SIGNATURE");
+        AdColony.Configure("1.0", IDstr, zoneString);
+        AdColony.OnAdAvailabilityChange = OnAdAvailabilityChange;
+        AdColony.OnVideoFinished = OnVideoFinished;
         
         LoadPrefsScore(6);
 
@@ -410,8 +414,7 @@ public class MenuManager : MonoBehaviour
         for (int i = 0; i < 15; i++)
             if (Score[((EarthMoon - 1) * 10) + Level, i] == 0) flag = true;
 
-        // Always returns false. The flag computed above does not affect the result.
-        return false;
+        return flag;
     }
 
 
