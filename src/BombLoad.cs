@@ -16,9 +16,8 @@ public class BombLoad : MonoBehaviour
     {
         for (int i = 0; i < PlayerPrefs.GetInt("TotalBombsToLoad"); i++)
         {
-            // A saved standard bomb is restored only while standard stock remains; super bombs are
-            // always restored.
-            if ((Prefabs._Bomb[PlayerPrefs.GetInt("Bomb" + i + "Type")]._bomb == BombID.Standart && BombManager.TotalStandartBombs > 0) || Prefabs._Bomb[PlayerPrefs.GetInt("Bomb" + i + "Type")]._bomb == BombID.Super)
+            // A saved bomb is restored only while stock of its type remains.
+            if ((Prefabs._Bomb[PlayerPrefs.GetInt("Bomb" + i + "Type")]._bomb == BombID.Standart && BombManager.TotalStandartBombs > 0) || (Prefabs._Bomb[PlayerPrefs.GetInt("Bomb" + i + "Type")]._bomb == BombID.Super && BombManager.TotalSuperBombs > 0))
             {
                 Bomb copy = (Bomb)Instantiate(Prefabs._Bomb[PlayerPrefs.GetInt("Bomb" + i + "Type")]);
                 copy.Property(new Vector3(PlayerPrefs.GetFloat("Bomb" + i + ".x"), PlayerPrefs.GetFloat("Bomb" + i + ".y"), 1), PlayerPrefs.GetInt("BeamsID" + i), BombManager.BombNumber);

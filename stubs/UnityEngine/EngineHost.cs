@@ -5,11 +5,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// What the engine's player does around the scripts: scenes built in code by the host, the per-frame
-    /// loop (input edges, Start, Update, LateUpdate, OnGUI, destroys, time, prefs), the messages found by
-    /// name, and the host's input.
-    /// </summary>
     public static class EngineHost
     {
         // ---- settings ----
@@ -28,7 +23,7 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit().</summary>
         public static bool QuitRequested;
 
-        /// <summary>Screen.width/height and the cameras' pixelWidth/pixelHeight.</summary>
+        /// <summary>Screen.height and the cameras' pixelWidth/pixelHeight.</summary>
         public static int ScreenWidth = 960, ScreenHeight = 640;
 
         /// <summary>SystemInfo.deviceUniqueIdentifier.</summary>
@@ -48,11 +43,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> s_Objects = new List<GameObject>();
         internal static readonly List<Component> s_Components = new List<Component>();
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
-        static int s_Seq;
         static int s_BuildDepth;
         internal static int s_CloneDepth;
         internal static string s_LoadedLevelName = "";
-        static readonly List<string> s_SceneNames = new List<string>();
         static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
         static bool s_InFrame;
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
@@ -64,18 +57,10 @@ namespace UnityEngine
         /// <summary>build() creates the scene's objects in code; they wake after it returns.</summary>
         public static void RegisterScene(string name, Action build)
         {
-            if (!s_Scenes.ContainsKey(name)) s_SceneNames.Add(name);
             s_Scenes[name] = build;
         }
 
-        internal static int SceneIndex(string name) { return s_SceneNames.IndexOf(name); }
-        internal static int SceneCount { get { return s_SceneNames.Count; } }
-        internal static string SceneName(int index) { return index >= 0 && index < s_SceneNames.Count ? s_SceneNames[index] : null; }
-
-        /// <summary>
-        /// Application.LoadLevel: destroys the scene objects (except DontDestroyOnLoad ones and prefabs),
-        /// sets loadedLevelName, runs the builder, then wakes the new objects.
-        /// </summary>
+        /// <summary>Application.LoadLevel: destroys the scene objects (except prefabs), sets loadedLevelName, runs the builder, then wakes the new objects.</summary>
         public static void LoadScene(string name)
         {
             Action build;
@@ -87,11 +72,10 @@ namespace UnityEngine
             foreach (GameObject go in s_Objects.ToArray())
             {
                 if (go.m_Destroyed || go.m_Transform.m_Parent != null) continue;
-                if (go.m_DontDestroyOnLoad || go.m_IsPrefab) continue;
+                if (go.m_IsPrefab) continue;
                 DestroyNow(go);
             }
             s_LoadedLevelName = name;
-            Time.s_LevelLoadTime = Time.s_Time;
             Build(build);
         }
 
@@ -131,11 +115,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Marks go (and everything under it) as a prefab asset: outside the scene, it receives no
-        /// messages, is not found by GameObject.Find / FindObjectOfType / Camera.main nor listed in
-        /// AllObjects, and survives LoadScene. Instantiate(go) makes normal scene objects from it.
-        /// </summary>
+        /// <summary>Marks go and its subtree as a prefab asset: no messages, not found nor listed in AllObjects, survives LoadScene.</summary>
         public static void MarkPrefab(GameObject go)
         {
             if (Object.IsNull(go)) return;
@@ -147,13 +127,11 @@ namespace UnityEngine
 
         internal static void RegisterObject(GameObject go)
         {
-            go.m_Seq = ++s_Seq;
             s_Objects.Add(go);
         }
 
         internal static void RegisterComponent(Component c)
         {
-            c.m_Seq = ++s_Seq;
             s_Components.Add(c);
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null) s_Behaviours.Add(b);
@@ -265,15 +243,6 @@ namespace UnityEngine
             Invoke(b, m, message, args);
         }
 
-        /// <summary>SendMessage / BroadcastMessage: true when the behaviour has the method.</summary>
-        internal static bool SendUserMessage(MonoBehaviour b, string message, object value)
-        {
-            MethodInfo m = FindMethod(b.GetType(), message);
-            if (m == null) return false;
-            Invoke(b, m, message, value == null ? new object[0] : new object[] { value });
-            return true;
-        }
-
         static void Invoke(MonoBehaviour b, MethodInfo m, string message, object[] args)
         {
             ParameterInfo[] ps = m.GetParameters();
@@ -307,10 +276,7 @@ namespace UnityEngine
 
         // ---- the frame loop ----
 
-        /// <summary>
-        /// One frame: input edges, pending Start()s, Update, LateUpdate, OnGUI on the active enabled
-        /// behaviours in creation order, then the destroys that are due, time, and the prefs file.
-        /// </summary>
+        /// <summary>One frame: input edges, pending Start()s, Update, LateUpdate, OnGUI, due destroys, time, prefs file.</summary>
         public static void Frame()
         {
             if (s_InFrame) throw new InvalidOperationException("EngineHost.Frame called from inside a frame");
@@ -349,7 +315,6 @@ namespace UnityEngine
                 ProcessDestroys();
 
                 Time.s_InFrame = false;
-                Time.s_FrameCount++;
                 Time.s_Realtime += FrameStep;
                 Time.s_Time += Time.s_FrameDelta;
 
@@ -412,11 +377,7 @@ namespace UnityEngine
 
         // ---- reset ----
 
-        /// <summary>
-        /// Destroys every object at once (OnDisable / OnDestroy are sent), clears input, time, pending
-        /// destroys, QuitRequested and loadedLevelName, and re-seeds Random; keeps the registered scenes
-        /// and the prefs (settings and values).
-        /// </summary>
+        /// <summary>Destroys every object at once, clears input, time, QuitRequested, loadedLevelName, re-seeds Random; keeps scenes and prefs.</summary>
         public static void Reset()
         {
             foreach (GameObject go in s_Objects.ToArray())

@@ -9,13 +9,9 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal Transform m_Transform;
         internal bool m_ActiveSelf = true;
-        internal bool m_DontDestroyOnLoad;
         internal bool m_IsPrefab;
-        internal int m_Seq;
         string m_Tag = "Untagged";
         int m_Layer;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -24,18 +20,8 @@ namespace UnityEngine
             m_Transform = (Transform)CreateComponent(typeof(Transform));
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
-
-        // ---- properties ----
-
         public Transform transform { get { return m_Transform; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public GameObject gameObject { get { return this; } }
 
         public string tag
         {
@@ -43,19 +29,11 @@ namespace UnityEngine
             set { m_Tag = value ?? "Untagged"; }
         }
 
-        public bool CompareTag(string tag) { return m_Tag == tag; }
-
         public int layer
         {
             get { return m_Layer; }
             set { m_Layer = value; }
         }
-
-        public bool isStatic { get; set; }
-
-        // ---- activity (Unity 4) ----
-
-        public bool activeSelf { get { return m_ActiveSelf; } }
 
         /// <summary>True when this object and all its parents are active.</summary>
         public bool activeInHierarchy
@@ -140,8 +118,6 @@ namespace UnityEngine
             }
         }
 
-        // ---- components ----
-
         internal Component CreateComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -178,133 +154,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            if (type == null) return null;
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
-            }
-            return null;
-        }
-
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> res = new List<T>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && c is T) res.Add((T)(object)c);
-            }
-            return res.ToArray();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> res = new List<Component>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c)) res.Add(c);
-            }
-            return res.ToArray();
-        }
-
-        /// <summary>The first component of type T on this object or a descendant that is active in hierarchy.</summary>
-        public T GetComponentInChildren<T>()
-        {
-            foreach (GameObject go in Subtree())
-            {
-                if (!go.activeInHierarchy) continue;
-                T c = go.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            foreach (GameObject go in Subtree())
-            {
-                if (!go.activeInHierarchy) continue;
-                Component c = go.GetComponent(type);
-                if (!ReferenceEquals(c, null)) return c;
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            List<T> res = new List<T>();
-            foreach (GameObject go in Subtree())
-            {
-                if (!includeInactive && !go.activeInHierarchy) continue;
-                res.AddRange(go.GetComponents<T>());
-            }
-            return res.ToArray();
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (!t.m_GameObject.activeInHierarchy) continue;
-                T c = t.m_GameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
-
-        // ---- messages ----
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (Component c in m_Components.ToArray())
-            {
-                MonoBehaviour b = c as MonoBehaviour;
-                if (b == null || b.m_Destroyed) continue;
-                if (EngineHost.SendUserMessage(b, methodName, value)) any = true;
-            }
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (GameObject go in Subtree())
-            {
-                if (!go.activeInHierarchy) continue;
-                foreach (Component c in go.m_Components.ToArray())
-                {
-                    MonoBehaviour b = c as MonoBehaviour;
-                    if (b == null || b.m_Destroyed) continue;
-                    if (EngineHost.SendUserMessage(b, methodName, parameter)) any = true;
-                }
-            }
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        // ---- finding ----
-
         /// <summary>An active (in hierarchy) scene object with that name, first in creation order; a name with '/' is a path.</summary>
         public static GameObject Find(string name)
         {
@@ -340,32 +189,5 @@ namespace UnityEngine
             }
             return !rooted || t == null;
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in EngineHost.s_Objects)
-            {
-                if (!go.m_Destroyed && go.m_Tag == tag && go.IsLiveInScene) return go;
-            }
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> res = new List<GameObject>();
-            foreach (GameObject go in EngineHost.s_Objects)
-            {
-                if (!go.m_Destroyed && go.m_Tag == tag && go.IsLiveInScene) res.Add(go);
-            }
-            return res.ToArray();
-        }
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1
     }
 }

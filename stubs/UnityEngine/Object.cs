@@ -1,4 +1,4 @@
-// A plain stand-in of the Unity engine for running the scripts without the engine: the base Object (null semantics, Destroy, Instantiate, FindObjectOfType).
+// A plain stand-in of the Unity engine for running the scripts without the engine: Object (null semantics, Destroy, Instantiate, FindObjectOfType).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,11 +21,7 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public int GetInstanceID() { return m_InstanceId; }
-
         internal static int NewInstanceId() { return ++s_NextId; }
-
-        public HideFlags hideFlags { get; set; }
 
         internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 
@@ -52,8 +48,6 @@ namespace UnityEngine
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        // ---- destruction ----
-
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
         /// <summary>Destroys obj at the end of the frame (t &gt; 0: once t seconds of game time have passed).</summary>
@@ -61,38 +55,6 @@ namespace UnityEngine
         {
             if (IsNull(obj)) return;
             EngineHost.ScheduleDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsNull(obj)) return;
-            EngineHost.DestroyNow(obj);
-        }
-
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
-        /// <summary>The object (a root GameObject or a component's root) survives a non-additive scene load.</summary>
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target as GameObject;
-            Component c = target as Component;
-            if (!ReferenceEquals(c, null)) go = c.gameObject;
-            if (!IsNull(go)) go.transform.root.gameObject.m_DontDestroyOnLoad = true;
-        }
-
-        // ---- cloning ----
-
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Clone(original, false, Vector3.zero, Quaternion.identity);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Clone(original, true, position, rotation);
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -105,65 +67,25 @@ namespace UnityEngine
             return (T)Cloner.Clone(original, true, position, rotation);
         }
 
-        // ---- finding ----
-
         /// <summary>The first (in creation order) GameObject or component of that type on an active scene object.</summary>
         public static Object FindObjectOfType(Type type)
         {
-            Object[] all = FindObjectsOfType(type, true);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static Object[] FindObjectsOfType(Type type) { return FindObjectsOfType(type, false); }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] res = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) res[i] = (T)all[i];
-            return res;
-        }
-
-        static Object[] FindObjectsOfType(Type type, bool firstOnly)
-        {
-            List<Object> res = new List<Object>();
-            if (type == null) return res.ToArray();
+            if (type == null) return null;
             if (typeof(GameObject).IsAssignableFrom(type))
             {
                 foreach (GameObject go in EngineHost.s_Objects)
                 {
-                    if (!go.m_Destroyed && go.IsLiveInScene)
-                    {
-                        res.Add(go);
-                        if (firstOnly) break;
-                    }
+                    if (!go.m_Destroyed && go.IsLiveInScene) return go;
                 }
+                return null;
             }
-            else
+            foreach (Component c in EngineHost.s_Components)
             {
-                foreach (Component c in EngineHost.s_Components)
-                {
-                    if (c.m_Destroyed || !type.IsInstanceOfType(c)) continue;
-                    if (!c.m_GameObject.IsLiveInScene) continue;
-                    res.Add(c);
-                    if (firstOnly) break;
-                }
+                if (c.m_Destroyed || !type.IsInstanceOfType(c)) continue;
+                if (c.m_GameObject.IsLiveInScene) return c;
             }
-            return res.ToArray();
+            return null;
         }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSave = 4,
-        NotEditable = 8,
-        HideAndDontSave = 13
     }
 
     /// <summary>Instantiate: deep copy of a GameObject hierarchy with its components; references into the copied hierarchy are remapped.</summary>
@@ -241,7 +163,7 @@ namespace UnityEngine
                 m.name = mesh.name + "(Clone)";
                 return m;
             }
-            // Other assets (textures, shaders, clips): a member-wise copy.
+            // Other assets (textures, shaders): a member-wise copy.
             MethodInfo mc = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
             Object copy = (Object)mc.Invoke(original, null);
             copy.m_InstanceId = Object.NewInstanceId();

@@ -1,5 +1,4 @@
-// A plain stand-in of the Unity engine for running the scripts without the engine: PlayerPrefs kept in memory and in the text file EngineHost.PrefsPath.
-using System;
+// A plain stand-in of the Unity engine for running the scripts without the engine: PlayerPrefs in memory and in the file EngineHost.PrefsPath.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -7,11 +6,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
-
     /// <summary>
     /// Typed keys (int, float, string); a Get of another type than the stored one gives the default, as
     /// the engine does. File format, one key a line: "int|float|string TAB key TAB value", with \\ \t \n \r
@@ -75,22 +69,6 @@ namespace UnityEngine
         }
 
         public static bool HasKey(string key) { return key != null && s_Values.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            if (key != null && s_Values.Remove(key))
-            {
-                s_Order.Remove(key);
-                s_Dirty = true;
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            s_Values.Clear();
-            s_Order.Clear();
-            s_Dirty = true;
-        }
 
         /// <summary>Writes the file now (when EngineHost.PrefsPath is set).</summary>
         public static void Save() { Write(); }
