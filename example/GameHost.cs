@@ -97,12 +97,15 @@ public static class GameHost
         EngineHost.RegisterScene("Menu", MenuScene.Build);
         EngineHost.RegisterScene("Level", LevelScene.Build);
         EngineHost.RegisterScene("Test", BuildTestScene);
+        EngineHost.RegisterScene("Atlas", BuildAtlasScene);
 
         EngineHost.Reset();
         EngineHost.LastException = null;
         string scene = GetString("scene", "Menu");
         if (scene.Equals("Test", StringComparison.OrdinalIgnoreCase))
             scene = "Test";
+        else if (scene.Equals("Atlas", StringComparison.OrdinalIgnoreCase))
+            scene = "Atlas";
         else
             scene = "Menu";
         EngineHost.LoadScene(scene);
@@ -132,6 +135,12 @@ public static class GameHost
         SceneKit.Cam("TestCamera", null, 0, 0, -10, 6.4f, -1, true);
         GameObject test = SceneKit.Obj("AdTest", null, 0, 0, 0);
         test.AddComponent<Test>();
+    }
+
+    /// <summary>The atlas tool (job 19): Parser turns ImgXML/F8.plist into Assets/Menuatlas.txt as it starts.</summary>
+    public static void BuildAtlasScene()
+    {
+        SceneKit.Obj("Parser", null).AddComponent<Parser>();
     }
 
     /// <summary>

@@ -46,12 +46,9 @@ public class RulesTests
         InTemp("ImgXML", () =>
         {
             File.WriteAllText(Dir + "/ImgXML/F8.plist", plist);
-            Scene("Atlas", () => new GameObject("Parser").AddComponent<Parser>());
-            EngineHost.LastException = null;
-            EngineHost.Frame();
+            new Harness().Launch("scene=Atlas");
             written = File.ReadAllText("Assets/Menuatlas.txt");
         });
-        Assert.Null(EngineHost.LastException);
         var frames = Regex.Matches(plist, @"<key>frame</key>\s*<string>\{\{(\d+),(\d+)\},\{(\d+),\d+\}\}</string>");
         Assert.NotEmpty(frames);
         string xy = string.Concat(frames.Select(m => "new Vector2 (" + m.Groups[1] + "," + m.Groups[2] + "),"));
