@@ -256,6 +256,18 @@ public class GameJobsTests
     }
 
     [Fact]
+    public void Issue6_Pack4ShortfallCompletedByAPaidCoinPackAddsItsSuperBombs()
+    {
+        h.Launch();
+        h.Do("tap Button63");
+        Assert.Equal(new[] { 100, 2 }, new[] { MenuManager.Money, MenuManager.Superbomb });
+        // A buy button with no store list behind it (ButtonBuy.Auto) buys a shortfall's coin pack.
+        try { Billing.AnswerPaid = true; ButtonBuy.Buy(null, 4); }
+        finally { Billing.AnswerPaid = false; }
+        Assert.Equal(new[] { 100 + 3600 - 3500, 52 }, new[] { MenuManager.Money, MenuManager.Superbomb });
+    }
+
+    [Fact]
     public void Rules_WinOnlyBelowTheBarBestScoreOnlyRisesPresentsDefaultToOne()
     {
         h.OpenFirstLevel();
