@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds the game scene "Level" in code. It is loaded beside the menu at launch
+/// Stands in for the engine's scene file (not part of the project): builds the game scene "Level" in code. It is loaded beside the menu at launch
 /// (OptimizationLoading.LoadLevelScene) with its root "GameManagers" active and everything under it
 /// inactive: nothing in it wakes until MenuManager.OpenLevelScene activates the whole tree and calls
 /// GameManager.StartGM (which hides the result panel, the unlock message and the store overlay again).

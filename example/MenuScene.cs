@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds the "Menu" scene in code: the root "Menu" (Prefabs, MenuManager) with its cameras, the
+/// Stands in for the engine's scene file (not part of the project): builds the "Menu" scene in code: the root "Menu" (Prefabs, MenuManager) with its cameras, the
 /// intro, the pages 0-12 (each a child "PageN" with DefineID N), the exit and rate panels and the
 /// fade plane; beside it, at the scene's root, the ad banner control and the Chartboost listeners
 /// (they stay active while a level runs), and the banner templates as prefab assets.
