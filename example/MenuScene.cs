@@ -45,7 +45,9 @@ public static class MenuScene
         GameObject[] pages = new GameObject[13];
         for (int i = 0; i < pages.Length; i++)
         {
-            pages[i] = SceneKit.Obj("Page" + i, menu);
+            // Page 12, the not-enough-money popup, is shown in the game too (ButtonBuy), so it
+            // stands at the scene's root, where DefineID finds the menu by name.
+            pages[i] = SceneKit.Obj("Page" + i, i == 12 ? null : menu);
             pages[i].AddComponent<DefineID>().ID = i;
         }
         pages[10].transform.localPosition = new Vector3(0, 0, -2);
@@ -122,6 +124,7 @@ public static class MenuScene
         mm.PlayHavPlace = new string[] { "level_start", "next_level", "exit_dialog", "resume", "more_coins", "back_to_map" };
 
         SceneKit.Layer(menu, L);
+        SceneKit.Layer(pages[12], L);
     }
 
     // ---------------------------------------------------------------- pages
