@@ -37,10 +37,8 @@ public static class GameHost
 
     static readonly string[,] Defaults = new string[,]
     {
-        { "Paid", "false" },
         { "AdAlways", "false" },
         { "enableIaB", "false" },
-        { "extraM", "0" },
         { "_Amazon", "false" },
         { "prefs", "playerprefs.txt" },
         { "net", "on" },
@@ -484,15 +482,6 @@ public static class GameHost
             case "1": case "true": case "yes": case "on": return true;
             case "0": case "false": case "no": case "off": return false;
         }
-        return fallback;
-    }
-
-    public static int GetInt(string name, int fallback)
-    {
-        int n;
-        string v = GetString(name, null);
-        if (v != null && int.TryParse(v.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
-            return n;
         return fallback;
     }
 

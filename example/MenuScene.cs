@@ -114,10 +114,8 @@ public static class MenuScene
 
         // Last, so that its Start runs after the pages registered.
         MenuManager mm = menu.AddComponent<MenuManager>();
-        mm.Paid = GameHost.GetBool("Paid", false);
         mm.AdAlways = GameHost.GetBool("AdAlways", false);
         mm.enableIaB = GameHost.GetBool("enableIaB", false);
-        mm.extraM = GameHost.GetInt("extraM", 0);
         mm._Amazon = GameHost.GetBool("_Amazon", false);
         mm.ExtCamera = ext;
         mm.Sl1 = select;
@@ -131,13 +129,13 @@ public static class MenuScene
 
     static void BuildFirstPage(GameObject page)
     {
-        Q("Logo", page, 0, 1.5f, 0, 8, 3, "321 BOOM");
+        Q("Logo", page, 0, 1.5f, 0, 8, 3, "Title");
         Q("Loading", page, 0, -2.5f, 0, 4, 0.8f, "Loading...");
     }
 
     static void BuildMainMenu(GameObject page)
     {
-        Q("Title", page, 0, 4.6f, 0, 10, 2, "321 BOOM");
+        Q("Title", page, 0, 4.6f, 0, 10, 2, "Title");
         Btn("Button501", page, 0, 1.6f, 4.4f, 1.5f, 501, 0, "Play");
         Btn("Open5", page, 0, -0.2f, 4.4f, 1.3f, 0, 5, "Maps");
         // The store through 114 (ActiveMenu(3)): an IDtoOPEN of 3 would also reset the game's
@@ -241,9 +239,9 @@ public static class MenuScene
         list.back = back;
         list.Min = -13.5f;
         list.Max = 0;
-        Tile("Button55", scroll, -5, 55, "Demolition Master 3D");
-        Tile("Button54", scroll, 0, 54, "Demolition Master 3D Holidays");
-        Tile("Button56", scroll, 5, 56, "Implode 3D");
+        Tile("Button55", scroll, -5, 55, "Game 1");
+        Tile("Button54", scroll, 0, 54, "Game 2");
+        Tile("Button56", scroll, 5, 56, "Game 3");
         Tile("Button51", scroll, 13.5f - 3, 51, "Coming soon");
         Tile("Button52", scroll, 13.5f + 3, 52, "More");
     }

@@ -242,9 +242,10 @@ public class GameJobsTests
     public void Issue6_LastLevelOfALocationUnlocksTheNextInThePaidVersion()
     {
         h.Prefs(() => PlayerPrefs.SetString("Score_6", "100;100;100;100;100;100;100;100;100;100;100;100;100;100;0;0;0;0;0;0;"));
-        h.Launch("Paid=true");
+        h.Launch();
+        h.BuyFullVersion();
         Assert.False(MenuManager.citiesActive[5]);
-        h.Do("tap Button63;tap Button501;wait 30;tap N15_btn;tap N15_btn;wait 30");
+        h.Do("tap Button501;wait 30;tap N15_btn;tap N15_btn;wait 30");
         Assert.Contains("Level built: EarthLevels/system7.15.txt", h.Log);
         h.Do("tap SuperBomb;tap " + Beam3Top + ";" + Detonate);
         Assert.Contains("Result: win", h.Log);

@@ -78,6 +78,17 @@ public class Harness
         return GameObject.Find(name).GetComponent<MeshFilter>().mesh.name;
     }
 
+    /// <summary>Closes the daily bonus and buys the full version on the Moon's popup, the billing
+    /// stand-in answering paid for this call only; ends on the main menu.</summary>
+    public void BuyFullVersion()
+    {
+        Do("tap Button63;tap Open5;tap Open7");
+        try { Billing.AnswerPaid = true; Do("tap Button62"); }
+        finally { Billing.AnswerPaid = false; }
+        Assert.True(MenuManager.Version);
+        Do("tap Open1");
+    }
+
     /// <summary>The menu, then level 1 of the first location, opened from the main menu's Play.</summary>
     public void OpenFirstLevel(params string[] settings)
     {
