@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
 	public static bool WinBool;
 	public static bool BannerImpl;
 	public static int ImplodeBanner;
-	/// <summary>Frames of camera shake left.</summary>
+	/// <summary>Shakes started since the detonation or the level began (Explosion starts at most two).</summary>
 	public static int ShakeCount;
 	/// <summary>When the menu started loading the level (written by the menu).</summary>
 	public static float t1;
@@ -56,6 +56,7 @@ public class GameManager : MonoBehaviour
 	static bool checkLeft;
 	static string builtLevel = "";
 	static Vector3 cameraRest;
+	static int shakeFramesLeft;
 
 	const float WaitSeconds = 3f;
 	const int ShakeFrames = 10;
@@ -361,6 +362,7 @@ public class GameManager : MonoBehaviour
 	{
 		BombLoad.SaveBombsLevels();
 		_currentProcess = ProcessBomb.WaitForExplode;
+		ShakeCount = 0;
 		MagnifyingGlass._Destroy();
 		Allert.HideAllert();
 		Debug.Log("Detonation: " + Count(BombManager.GetActualNumberOfBombs(), "bomb"));
@@ -436,43 +438,45 @@ public class GameManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>Shakes the world camera a little for ShakeCount frames.</summary>
+	/// <summary>Starts a shake (counted in ShakeCount): the world camera shakes a little for ShakeFrames frames.</summary>
 	public static void StartShake()
 	{
 		Camera cam = Prefabs.WorldCamera;
 		if (!cam)
 			return;
-		if (ShakeCount <= 0)
+		ShakeCount++;
+		if (shakeFramesLeft <= 0)
 			cameraRest = cam.transform.position;
-		ShakeCount = ShakeFrames;
+		shakeFramesLeft = ShakeFrames;
 	}
 
 	static void UpdateShake()
 	{
-		if (ShakeCount <= 0)
+		if (shakeFramesLeft <= 0)
 			return;
-		ShakeCount--;
+		shakeFramesLeft--;
 		Camera cam = Prefabs.WorldCamera;
 		if (!cam)
 		{
-			ShakeCount = 0;
+			shakeFramesLeft = 0;
 			return;
 		}
-		if (ShakeCount == 0)
+		if (shakeFramesLeft == 0)
 		{
 			cam.transform.position = cameraRest;
 			return;
 		}
-		float a = ShakeAmplitude * ShakeCount / ShakeFrames;
-		float dx = ShakeCount % 2 == 0 ? a : -a;
-		float dy = ShakeCount % 4 < 2 ? a : -a;
+		float a = ShakeAmplitude * shakeFramesLeft / ShakeFrames;
+		float dx = shakeFramesLeft % 2 == 0 ? a : -a;
+		float dy = shakeFramesLeft % 4 < 2 ? a : -a;
 		cam.transform.position = new Vector3(cameraRest.x + dx, cameraRest.y + dy, cameraRest.z);
 	}
 
 	static void StopShake()
 	{
-		if (ShakeCount > 0 && Prefabs.WorldCamera)
+		if (shakeFramesLeft > 0 && Prefabs.WorldCamera)
 			Prefabs.WorldCamera.transform.position = cameraRest;
+		shakeFramesLeft = 0;
 		ShakeCount = 0;
 	}
 

@@ -82,6 +82,7 @@ public class GameJobsTests
             shaken |= Prefabs.WorldCamera.transform.position.x != rest.x;
         }
         Assert.True(shaken);
+        Assert.Equal(2, GameManager.ShakeCount);
         Assert.Contains("Vibrate", log);
         h.Do("wait 150");
         Assert.Equal(rest, Prefabs.WorldCamera.transform.position);
