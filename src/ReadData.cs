@@ -61,8 +61,6 @@ public static class ReadData
 			{
 				beam = CountBox;
 				CountBox++;
-				if (beam >= _material.Length)
-					Grow(_material.Length * 2);
 				_material[beam] = value;
 				_angle[beam] = 0;
 				_height[beam] = 0;
@@ -129,15 +127,5 @@ public static class ReadData
 		if (!float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
 			v = 0;
 		return v;
-	}
-
-	static void Grow(int size)
-	{
-		Array.Resize(ref _material, size);
-		Array.Resize(ref _angle, size);
-		Array.Resize(ref _height, size);
-		Array.Resize(ref _width, size);
-		Array.Resize(ref startX, size);
-		Array.Resize(ref startY, size);
 	}
 }

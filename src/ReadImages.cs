@@ -11,13 +11,12 @@ public class ReadImages
 {
 	/// <summary>
 	/// One sprite of an atlas: its rectangle in pixels as the plist gives it (x, y from the top-left
-	/// corner of the texture), the index of the atlas it came from and that atlas's texture size.
+	/// corner of the texture) and that atlas's texture size.
 	/// </summary>
 	public class Frame
 	{
 		public string name;
 		public Rect rect;
-		public int atlas;
 		public Vector2 textureSize;
 	}
 
@@ -30,8 +29,8 @@ public class ReadImages
 	static Regex numbers = new Regex(@"-?\d+(\.\d+)?");
 
 	/// <summary>
-	/// Reads ImgXML/plistFile (".plist" is added when missing) and adds its frames to the table
-	/// under atlas number index. An empty name or a missing file adds nothing.
+	/// Reads ImgXML/plistFile (".plist" is added when missing), atlas number index of
+	/// Prefabs.PlistFile, and adds its frames to the table. An empty name or a missing file adds nothing.
 	/// </summary>
 	public static void PrepareXML(string plistFile, int index)
 	{
@@ -47,7 +46,6 @@ public class ReadImages
 		string key = null;                        // last key not yet given a value
 		Vector2 size = Vector2.zero;
 		List<Frame> read = new List<Frame>();
-		Dictionary<string, float> loose = new Dictionary<string, float>(); // older format: x, y, width, height
 		Frame frame = null;
 
 		foreach (Match m in tokens.Matches(text))
@@ -68,8 +66,6 @@ public class ReadImages
 				{
 					frame = new Frame();
 					frame.name = path[2];
-					frame.atlas = index;
-					loose.Clear();
 				}
 				continue;
 			}
@@ -77,8 +73,6 @@ public class ReadImages
 			{
 				if (path.Count == 3 && frame != null)
 				{
-					if (loose.ContainsKey("width") && loose.ContainsKey("height"))
-						frame.rect = new Rect(Get(loose, "x"), Get(loose, "y"), loose["width"], loose["height"]);
 					read.Add(frame);
 					frame = null;
 				}
@@ -88,18 +82,11 @@ public class ReadImages
 				continue;
 			}
 			// A value (or <dict/>, <true/>, <false/>) for the pending key.
-			if (key != null && frame != null && path.Count == 3)
+			if (key == "frame" && tag == "string" && frame != null && path.Count == 3)
 			{
-				if ((key == "frame" || key == "textureRect") && tag == "string")
-				{
-					float[] n = Numbers(value);
-					if (n.Length >= 4)
-						frame.rect = new Rect(n[0], n[1], n[2], n[3]);
-				}
-				else if (tag == "float" || tag == "integer" || tag == "real")
-				{
-					loose[key] = Parse(value);
-				}
+				float[] n = Numbers(value);
+				if (n.Length >= 4)
+					frame.rect = new Rect(n[0], n[1], n[2], n[3]);
 			}
 			else if (key == "size" && tag == "string" && path.Count == 2 && path[1] == "metadata")
 			{
@@ -141,19 +128,6 @@ public class ReadImages
 		if (name.EndsWith(".png") && Frames.TryGetValue(name.Substring(0, name.Length - 4), out f))
 			return f;
 		return null;
-	}
-
-	static float Get(Dictionary<string, float> d, string k)
-	{
-		float v;
-		return d.TryGetValue(k, out v) ? v : 0f;
-	}
-
-	static float Parse(string s)
-	{
-		float v;
-		float.TryParse(s.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out v);
-		return v;
 	}
 
 	static float[] Numbers(string s)
