@@ -126,6 +126,7 @@ public class CBEventListener : MonoBehaviour
 		{
 			MenuManager.Money +=20;
 			StoreManager.UpdateNumberOfMoney();
+			BannerControl.TimerFreecoins = Time.realtimeSinceStartup;
 			GiveMoney=false;
 			
 		}

@@ -33,7 +33,7 @@ public class Heart : MonoBehaviour
 		{
 			// flag chooses the direction. The guards keep x between 0.5 and 1.5 of the starting
 			// scale, and x and y change by the same amount.
-			if ((v3.x < ampl * x1) ) flag = false;
+			if ((v3.x - speed * Time.deltaTime <= ampl * x1) ) flag = false;
 			if ((v3.x >  x1)) flag = true;
 			if (flag)
 			{

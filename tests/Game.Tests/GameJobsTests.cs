@@ -237,6 +237,12 @@ public class GameJobsTests
         Assert.Contains("On Video Finished", h.Log);
         Assert.Equal(140, MenuManager.Money);
         Assert.Equal(140, PlayerPrefs.GetInt("NMoney"));
+        // With no video ready the money buttons show the cached interstitial instead; its close pays 20 and restarts the free-coins wait.
+        h.Do("wait 30");
+        CBEventListener.GiveMoney = true;
+        Chartboost.CBBinding.showInterstitial("Default");
+        Assert.Equal(160, MenuManager.Money);
+        Assert.Equal(Time.realtimeSinceStartup, BannerControl.TimerFreecoins);
     }
 
     [Fact]

@@ -127,6 +127,23 @@ public class RulesTests
         Assert.Equal("4 6 no such art", Inv(mesh.vertices.Length, mesh.triangles.Length, mesh.name));
     }
 
+    [Fact]
+    public void HeartPulseTurnsBackAtHalfSize()
+    {
+        Heart heart = null;
+        Scene("Heart", () => heart = new GameObject("heart").AddComponent<Heart>());
+        Heart.Pause(true);
+        float smallest = 1f, last = 1f;
+        for (int i = 0; i < 12; i++)
+        {
+            EngineHost.Frame();
+            last = heart.transform.localScale.x;
+            smallest = Math.Min(smallest, last);
+        }
+        Assert.True(smallest > 0.5f && smallest < 0.7f);
+        Assert.True(last > smallest, "the pulse stops at its smallest size");
+    }
+
     static string[] Cut(GameObject beam, float x, float y, float r)
     {
         SuperBomb.BeamDamageCount = 0;
