@@ -37,7 +37,7 @@ public class Digits:MeshMaker
 	
 	void ShowDigit()
 	{
-		tempinc++;
+		if (this == _this) tempinc++;
 		WriteNumber("_left", BombManager.TotalSuperBombs);
 		WriteNumber("_right", rightint);
 		WriteNumber("_money", MenuManager.Money);
@@ -52,7 +52,7 @@ public class Digits:MeshMaker
 		}
 		
 		
-		// tempinc reaches 4 after four ShowDigit calls, and then the redraw stops.
+		// Only _this counts, so tempinc reaches 4 after four frames, and then the redraw stops.
 		if (tempinc > 3)
 		{
 			_show = false;	

@@ -196,6 +196,7 @@ public class Message : MonoBehaviour
                 MenuManager.Fade(GO, _scale);
 
                 Destroy(GO);
+                Destroy(BackPlane.renderer.material);
                 Destroy(BackPlane);
                 MagnifyingGlass.Allow(true);
             }

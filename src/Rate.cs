@@ -19,7 +19,7 @@ public class Rate : MonoBehaviour
 		Buttonclick.SetEnable(true);
 	}
 	void Update(){
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(status && Input.GetKeyDown(KeyCode.Escape))
 			Hide();
 		// Keeps other buttons disabled every frame, since another script may re-enable them while
 		// the prompt is up.

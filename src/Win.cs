@@ -85,6 +85,7 @@ public class Win : MonoBehaviour
 	public static void ShowWinMes (bool _win, int _level, int _levelpoint, int _Dm)
     {  
 		
+		s_win = _win; s_level = _level; s_levelpoint = _levelpoint; s_Dm = _Dm;
 		
 		// Content is rebuilt only while MyTimer is 0. During the fade, this call only passes the
 		// timer to MenuManager.Fade.
