@@ -9,7 +9,7 @@ using System.Text;
 using UnityEngine;
 
 /// <summary>
-/// The host's part (DESIGN §8): settings, the Assets folder, the player prefs file, the scenes, and
+/// The host's part: settings, the Assets folder, the player prefs file, the scenes, and
 /// the typed commands. Program and the tests drive the game through Init and Execute; what the game
 /// prints goes through EngineHost.Log as it happens.
 /// </summary>
@@ -135,7 +135,7 @@ public static class GameHost
         test.AddComponent<Test>();
     }
 
-    /// <summary>The atlas tool (job 19): Parser turns ImgXML/F8.plist into Assets/Menuatlas.txt as it starts.</summary>
+    /// <summary>The atlas tool: Parser turns ImgXML/F8.plist into Assets/Menuatlas.txt as it starts.</summary>
     public static void BuildAtlasScene()
     {
         SceneKit.Obj("Parser", null).AddComponent<Parser>();

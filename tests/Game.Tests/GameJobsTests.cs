@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The game-side jobs of DESIGN §9 (9-17) through the host's typed commands, then issue 6 and the rules under them.</summary>
+/// <summary>The game-side jobs through the host's typed commands, then the rules under them.</summary>
 public class GameJobsTests
 {
     // Screen points of the placeholder level through the world camera (42.67 px a unit, y 2.5 at 320, world +x to the left).
@@ -17,7 +17,7 @@ public class GameJobsTests
     static Vector3 ScreenOf(string name) { return Prefabs.MainCamera.WorldToScreenPoint(GameObject.Find(name).transform.position); }
 
     [Fact]
-    public void Job9_OpeningALevel()
+    public void OpeningALevel()
     {
         h.OpenFirstLevel();
         Assert.Contains("Level built: EarthLevels/system7.1.txt, 4 beams, bar at 6, 3 dynamites, 2 super bombs, 0 bombs placed", h.Log);
@@ -38,7 +38,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job10_PlaceMoveRemoveBombsTypesAndAlerts()
+    public void PlaceMoveRemoveBombsTypesAndAlerts()
     {
         h.OpenFirstLevel();
         Assert.Contains("Allert: No bomb on this material", h.Do("tap Beam1"));
@@ -67,7 +67,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job11_DetonationBreaksCutsSoundsVibratesShakes()
+    public void DetonationBreaksCutsSoundsVibratesShakes()
     {
         h.Prefs(() => PlayerPrefs.SetInt("OnVibra", 1));
         h.OpenFirstLevel();
@@ -105,7 +105,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job12_FailureWithAStandardBombThenWinSaved()
+    public void FailureWithAStandardBombThenWinSaved()
     {
         h.OpenFirstLevel();
         int money = MenuManager.Money;
@@ -129,7 +129,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job13_RestartWithAndWithoutBombsAndTheInterstitialAfter60s()
+    public void RestartWithAndWithoutBombsAndTheInterstitialAfter60s()
     {
         h.OpenFirstLevel();
         h.Do("tap Beam3;tap RestartButton");
@@ -150,7 +150,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job14_NextLevelBackToTheMapAndTheBackKey()
+    public void NextLevelBackToTheMapAndTheBackKey()
     {
         h.OpenFirstLevel();
         h.Do("tap SuperBomb;tap " + Beam3Top + ";" + Detonate + ";tap ResultRightButton");
@@ -170,7 +170,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job15_GiftsAndTheirSavePerLocation()
+    public void GiftsAndTheirSavePerLocation()
     {
         h.OpenFirstLevel();
         h.Do("tap gift;wait 30");
@@ -193,7 +193,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job16_StoreOverlayAndASaleBanner()
+    public void StoreOverlayAndASaleBanner()
     {
         h.Prefs(() => MenuManager.SaveImp(1000, 2));
         h.OpenFirstLevel();
@@ -224,7 +224,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Job17_RewardAdsAndTheInterstitialOnResume()
+    public void RewardAdsAndTheInterstitialOnResume()
     {
         h.OpenFirstLevel("net=off");
         h.Do("tap Beam3;" + Detonate + ";tap RewardVideoButton;wait 30");
@@ -246,7 +246,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Issue6_LastLevelOfALocationUnlocksTheNextInThePaidVersion()
+    public void LastLevelOfALocationUnlocksTheNextInThePaidVersion()
     {
         h.Prefs(() => PlayerPrefs.SetString("Score_6", "100;100;100;100;100;100;100;100;100;100;100;100;100;100;0;0;0;0;0;0;"));
         h.Launch();
@@ -264,7 +264,7 @@ public class GameJobsTests
     }
 
     [Fact]
-    public void Issue6_Pack4ShortfallCompletedByAPaidCoinPackAddsItsSuperBombs()
+    public void Pack4ShortfallCompletedByAPaidCoinPackAddsItsSuperBombs()
     {
         h.Launch();
         h.Do("tap Button63");

@@ -9,7 +9,7 @@ using Xunit;
 public class RulesTests
 {
     [Fact]
-    public void Job18_EditorSaveReadsBack()
+    public void EditorSaveReadsBack()
     {
         new Harness().Prefs(() => { PlayerPrefs.SetFloat("scale", 0.5f); PlayerPrefs.SetInt("EarthMoonEditor", 0); });
         Beam[] beams = new Beam[3];
@@ -39,7 +39,7 @@ public class RulesTests
     }
 
     [Fact]
-    public void Job19_AtlasToolWritesFrameTable()
+    public void AtlasToolWritesFrameTable()
     {
         string plist = File.ReadAllText(AssetsDir() + "/StreamingAssets/ImgXML/F8.plist");
         string written = null;
