@@ -15,7 +15,7 @@ public class BannerControl : MonoBehaviour {
   /// </summary>
   static Status NextStatus, Advertisementflag = Status.Free;
   static bool bannerflag = false;
-  static float t1 = 0, t2 = 0;
+  static float busySince = 0;
   public static float TimerFreecoins = -100f;
   public GameObject[] ObjBannerPrefabs;
   private bool firststart = true;
@@ -47,7 +47,7 @@ public class BannerControl : MonoBehaviour {
       AdMobAndroid.destroyBanner();
 
       // Starts the 1.5 s cooldown that Update waits out before leaving Busy.
-      t1 = Time.realtimeSinceStartup;
+      busySince = Time.realtimeSinceStartup;
     }
     else {
       // Hiding applies only to a visible banner and remembers which position it was in.
@@ -63,8 +63,8 @@ public class BannerControl : MonoBehaviour {
     }
   }
 
-  void SetScene(bool vl) {
-    if (vl) {
+  void SetScene(bool menuScene) {
+    if (menuScene) {
       _RealBanner[0] = _ObjBanner[0];
       _RealBanner[1] = _ObjBanner[1];
     }
@@ -120,9 +120,8 @@ public class BannerControl : MonoBehaviour {
       Hide_NC();
     }
     if (Advertisementflag == Status.Busy) {
-      t2 = Time.realtimeSinceStartup;
       // After the cooldown the banner state goes Free and a queued show, if any, is replayed.
-      if (t2 - t1 > 1.5f) {
+      if (Time.realtimeSinceStartup - busySince > 1.5f) {
         Advertisementflag = Status.Free;
         if (NextStatus == Status.UP) {
           BannerUpShow(true);

@@ -6,7 +6,7 @@ public class DefineID : MonoBehaviour
 	public GameObject ForInGO;
 	public MenuManager MenuManager;
 	public MeshFilter[] MshF = new MeshFilter[100];
-	int tempT=0;
+	int meshCount=0;
 	void Start()
 	{
 		if (gameObject.transform.parent)
@@ -19,29 +19,29 @@ public class DefineID : MonoBehaviour
 			MenuManager = GameObject.Find("Menu").GetComponent<MenuManager>();
 		}
 		MenuManager.AddElement(ID, gameObject);
-		tempT=0;
-		Fade(gameObject, 0f);
+		meshCount=0;
+		CollectMeshFilters(gameObject, 0f);
 	}
 
 /// <summary>
-/// Despite the name, this ignores inc. It walks the hierarchy and collects the MeshFilter of each
+/// Ignores inc: walks the hierarchy and collects the MeshFilter of each
 /// rendered leaf whose name contains "Mesh".
 /// </summary>
-public void Fade(GameObject GO, float inc)
+public void CollectMeshFilters(GameObject GO, float inc)
 {
     if (GO.transform.childCount > 0)
     {
         foreach (Transform element in GO.transform)
         {
-            Fade(element.gameObject, inc);
+            CollectMeshFilters(element.gameObject, inc);
         }
     }
     else if (GO.renderer && GO.name.IndexOf("Mesh") > -1)   
     {
         // Incremented before storing, so slot 0 stays empty and at most 99 meshes fit the
         // 100-entry array.
-        tempT++;
-        MshF[tempT] = GO.GetComponent<MeshFilter>();
+        meshCount++;
+        MshF[meshCount] = GO.GetComponent<MeshFilter>();
     }
 }
 }

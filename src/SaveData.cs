@@ -46,7 +46,7 @@ public class SaveData : MonoBehaviour
 		float scale2=PlayerPrefs.GetFloat("scale");
 		// The passed EarthMoon is ignored; the editor's saved choice plus one decides Earth (1) or
 		// Moon.
-		EarthMoon=PlayerPrefs.GetInt("EarthMoonEditor")+1;;
+		EarthMoon=PlayerPrefs.GetInt("EarthMoonEditor")+1;
 		if (EarthMoon==1){
 			Debug.Log("Locations "+Locations+" Dynamits "+Dynamits);
 			file="system"+(MenuManager.NewOrder(Locations+1)).ToString()+"."+NLevel;
