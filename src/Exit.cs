@@ -6,10 +6,10 @@ public class Exit : MonoBehaviour
 	static bool _hide;
 
 	/// <summary>
-	/// -50 is the parked, off-screen x. zero (1.6) is the resting x while shown.
+	/// -50 is the parked, off-screen x. shownX (1.6) is the resting x while shown.
 	/// </summary>
 	static float floatx = -50f;
-	static float zero = 1.6f;
+	static float shownX = 1.6f;
 
 	public static int state = 0; // 0-inactive;1-active
 
@@ -45,11 +45,11 @@ public class Exit : MonoBehaviour
 			}
 			else
 			{
-				floatx += Mathf.Abs((floatx - zero) / 1.5f);
+				floatx += Mathf.Abs((floatx - shownX) / 1.5f);
 			}
-			if (Mathf.Abs(floatx - zero) < 0.1f)
+			if (Mathf.Abs(floatx - shownX) < 0.1f)
 			{
-				floatx = zero;
+				floatx = shownX;
 				_show = false;
 				state = 1;
 			}

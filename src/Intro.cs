@@ -10,7 +10,7 @@ public class intro: MonoBehaviour
 	public static FlurryAgent _FlurryAgent;
 	
 	static bool EveryDayBonusFlag;
-	static DateTime T1, T2;
+	static DateTime runDate, lastRunDate;
 	public static float rt1,rt2;
 	
 	public float timer=0.1f;
@@ -40,20 +40,20 @@ public class intro: MonoBehaviour
 	{
 		EveryDayBonusFlag=false;
 		
-		T1 = DateTime.Now; 	
+		runDate = DateTime.Now; 	
 		if (PlayerPrefs.HasKey("FS")) 
 		{
 		// This is parsed in the current culture, matching ToShortDateString on write.
-		T2 = Convert.ToDateTime(PlayerPrefs.GetString("FS")); 
+		lastRunDate = Convert.ToDateTime(PlayerPrefs.GetString("FS")); 
 	
-			if ((T1 - T2).Days == 1)
+			if ((runDate - lastRunDate).Days == 1)
 			{
 				EveryDayBonusFlag = true;
 				Message.Days = PlayerPrefs.GetInt("FSK")+1;
 				PlayerPrefs.SetInt("FSK", Message.Days);
 			}
 			
-			if ((T1 - T2).Days > 1)
+			if ((runDate - lastRunDate).Days > 1)
 			{
 				EveryDayBonusFlag=true;
 				PlayerPrefs.SetInt("FSK", 0);
@@ -64,7 +64,7 @@ public class intro: MonoBehaviour
 				EveryDayBonusFlag=true;
 		}
 		
-		PlayerPrefs.SetString("FS", T1.ToShortDateString());
+		PlayerPrefs.SetString("FS", runDate.ToShortDateString());
 		return EveryDayBonusFlag;
 	}
 	

@@ -21,8 +21,7 @@ public class List : MonoBehaviour
 		if (Input.GetButton("Fire1"))
 		{
 			Vector3 temp = Prefabs.MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5));
-			Vector2 temp2 = new Vector2(temp.x, temp.y);
-			if (ScreenButton.Contains(temp2))
+			if (ScreenButton.Contains(new Vector2(temp.x, temp.y)))
 			{
 				return true;
 			}
@@ -40,13 +39,12 @@ public class List : MonoBehaviour
 
 	public int Target(float Scrx)
 	{
-		int temp = -1;
 		// Pages are 13.5 units apart, with page 2 at x 0. For example x -27 gives page 4. The
 		// result is clamped to 1..5.
-		temp = (int)(2f - Mathf.Round(Scrx / 13.5f));
-		if (temp>5) temp=5;
-		if (temp<1) temp=1;
-		return temp;
+		int page = (int)(2f - Mathf.Round(Scrx / 13.5f));
+		if (page>5) page=5;
+		if (page<1) page=1;
+		return page;
 	}
 
 	/// <summary>
@@ -89,7 +87,7 @@ public class List : MonoBehaviour
 		{
 			ret.x = NewTarget;
 			DriveBool = false;
-		};
+		}
 
 
 		Scroollist.position = ret;
@@ -122,8 +120,7 @@ public class List : MonoBehaviour
 
 				Before = Now;
 				Now = ButtonClass.Koord();
-				Vector3 ret = new Vector3(0f, 0f, 0f);
-				ret = Scroollist.transform.position;
+				Vector3 ret = Scroollist.transform.position;
 				ret.x += Now.x - Before.x;
 
 				Scroollist.position = ret;

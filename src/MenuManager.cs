@@ -33,7 +33,7 @@ public class MenuManager : MonoBehaviour
 
     private static Planet pl6 = new Planet();
     private static Planet pl7 = new Planet();
-    static float inc;
+    static float fadeAlpha;
     public static MenuManager _this;
     public static int FuturePageMenu;
     public static float SpeedDevice;
@@ -111,7 +111,7 @@ public class MenuManager : MonoBehaviour
     public static void OnAdAvailabilityChange(bool availability, string zoneId)
     {
         //здесь обрабатываем событие когда изменилась доступность видеорекламы 
-        if (availability == true && zoneId == zoneString)
+        if (availability && zoneId == zoneString)
         {
             Debug.Log("AdCol READY!!");
         }
@@ -125,7 +125,7 @@ public class MenuManager : MonoBehaviour
     {
         Debug.Log("On Video Finished");
         
-        if (StoreManager.VungleFlag == true)
+        if (StoreManager.VungleFlag)
         {
             // The 40-coin reward is paid only when the flag is set. Clearing the flag afterwards
             // means a repeated callback pays nothing.
@@ -194,7 +194,7 @@ public class MenuManager : MonoBehaviour
         SetIsmenuScene(true);
 
 
-        _this = (MenuManager)this;
+        _this = this;
         if (Paid) Version = true;
         _enableIaB = enableIaB;
         _extraM = extraM;
@@ -231,8 +231,8 @@ public class MenuManager : MonoBehaviour
             firststartm = true;            
         }
 
-        pl6 = elements[6].GetComponent<Planet>();
-        pl7 = elements[7].GetComponent<Planet>();
+        pl6 = elements[(int)Ins.Planet].GetComponent<Planet>();
+        pl7 = elements[(int)Ins.Planet2].GetComponent<Planet>();
         _this._currentFadeFlash = FadeFlash.STOP;
         Restart();
         
@@ -388,7 +388,7 @@ public class MenuManager : MonoBehaviour
         }
 
         // 77 is returned when every level from 1 to 15 in this location already has a score.
-        return (int)77;
+        return 77;
     }
 
     public static int FindNextLocation()
@@ -405,7 +405,7 @@ public class MenuManager : MonoBehaviour
         }
 
         // 9 is returned when no row of Order matches the current location.
-        return (int)9;
+        return 9;
     }
 
     public static bool IsNewLocationM()
@@ -463,21 +463,16 @@ public class MenuManager : MonoBehaviour
 
     public static void LoadPrefsCity()
     {
-        char[] chars = delim;
         string[] words2 = new string[20];
 
         if (PlayerPrefs.HasKey("EnableCity"))
         {
             // Expects at least 20 fields, which is the format SavePrefsCity writes. A shorter
             // stored string would throw an index error.
-            words2 = PlayerPrefs.GetString("EnableCity").Split(chars);
+            words2 = PlayerPrefs.GetString("EnableCity").Split(delim);
 
             for (int i = 0; i < 20; i++)
                 if (words2[i] == "1") citiesActive[i] = true;
-        }
-        else
-        {
-
         }
         // Cities 6, 8 and 13 are always unlocked, whatever was stored.
         citiesActive[6] = true;
@@ -488,13 +483,11 @@ public class MenuManager : MonoBehaviour
 
     public static void LoadPrefsScore(int j)
     {
-        char[] chars = delim;
-
         string[] words = new string[20];
 
         if (PlayerPrefs.HasKey("Score_" + j.ToString()))
         {
-            words = PlayerPrefs.GetString("Score_" + j.ToString()).Split(chars);
+            words = PlayerPrefs.GetString("Score_" + j.ToString()).Split(delim);
 
             // Empty fields, such as the one after the trailing ";", are skipped. Columns missing
             // from the string keep their previous in-memory values.
@@ -531,7 +524,7 @@ public class MenuManager : MonoBehaviour
     {
         Camera.main.transform.position = new Vector3(0, 0, -10); Camera.main.transform.eulerAngles = new Vector3(0, 0, 0);
 
-        Camera.main.GetComponent<AudioSource>().volume = (float)(PlayerPrefs.GetInt("Music")) / 20.0f;
+        Camera.main.GetComponent<AudioSource>().volume = PlayerPrefs.GetInt("Music") / 20.0f;
         for (int i = 0; i < elements.Length; i++)
         {
             if (elements[i]) elements[i].SetActiveRecursively(false);
@@ -542,7 +535,7 @@ public class MenuManager : MonoBehaviour
         // default level of 2 gives a volume of 0.1.
         SoundLevel = PlayerPrefs.GetInt("SoundLevel", 2);
         MusicLevel = PlayerPrefs.GetInt("MusicLevel", 2);
-        Camera.main.GetComponent<AudioSource>().volume = (float)MusicLevel / 20.0f;
+        Camera.main.GetComponent<AudioSource>().volume = MusicLevel / 20.0f;
 
         // A page requested in advance (FuturePageMenu) opens directly without a fade. Otherwise
         // the root page 0 is shown.
@@ -564,12 +557,12 @@ public class MenuManager : MonoBehaviour
     }
 
 
-    public static string GenerateSMD(int _temp1, int _temp2)
+    public static string GenerateSMD(int money, int superbomb)
     {
 
         // The string hashed for the money check combines both values with the device identifier,
         // so the stored hash only matches on the device that wrote it.
-        return _temp1.ToString() + " SALT_PLACEHOLDER_1 " + SystemInfo.deviceUniqueIdentifier + " SALT_PLACEHOLDER_2 " + _temp2.ToString();
+        return money.ToString() + " SALT_PLACEHOLDER_1 " + SystemInfo.deviceUniqueIdentifier + " SALT_PLACEHOLDER_2 " + superbomb.ToString();
     }
     /// <summary>
     /// Money and superbombs are always saved together with the hash of both values. Changing either
@@ -579,15 +572,14 @@ public class MenuManager : MonoBehaviour
     {
         PlayerPrefs.SetInt("NMoney", _Money);
         PlayerPrefs.SetInt("NSuperBombs", _Superbomb);
-        string b = GenerateSMD(_Money, _Superbomb);
-        PlayerPrefs.SetString("smd", CalculateMD5Hash(b));
+        PlayerPrefs.SetString("smd", CalculateMD5Hash(GenerateSMD(_Money, _Superbomb)));
     }
     public static void SaveVar()
     {
         PlayerPrefs.SetInt("MusicLevel", MusicLevel);
         PlayerPrefs.SetInt("SoundLevel", SoundLevel);
         SaveImp(Money, Superbomb);
-        PlayerPrefs.SetInt("wasAny", (wasAnyInAppPurch == true) ? 1 : 0);
+        PlayerPrefs.SetInt("wasAny", wasAnyInAppPurch ? 1 : 0);
     }
 
 
@@ -613,7 +605,6 @@ public class MenuManager : MonoBehaviour
 		// therefore accumulates over each Restart and quit.
 		Money += _extraM;
 		wasAnyInAppPurch = PlayerPrefs.GetInt("wasAny") == 1;
-		return;
 	}
 
     public static void Fade(GameObject GO, float inc)
@@ -669,7 +660,7 @@ public class MenuManager : MonoBehaviour
             }
             elements[ID].active = true;
             elements[ID].SetActiveRecursively(true);
-            if (ID == 6)
+            if (ID == (int)Ins.Planet)
             {
                 if (pl6.Activecity == -2) pl6.Activecity = 6;
 
@@ -701,7 +692,7 @@ public class MenuManager : MonoBehaviour
                     pl6.Cities2[1].active = false;
             }
         }
-        if (ID == 7) if (pl7.Activecity == -2) pl7.Activecity = 3;
+        if (ID == (int)Ins.Planet2) if (pl7.Activecity == -2) pl7.Activecity = 3;
     }
 
     public static void ActiveMenuFinish(int ID)
@@ -714,7 +705,7 @@ public class MenuManager : MonoBehaviour
         Fadein(ID, 1.0f);
         Buttonclick.SetEnable(true);
         FadePlane.active = false;
-        if (ID == 6)
+        if (ID == (int)Ins.Planet)
         {
             pl6.SetCity(1);
             if (ShowFullBanner)
@@ -725,7 +716,7 @@ public class MenuManager : MonoBehaviour
             }
         }
 
-        if (ID == 7)
+        if (ID == (int)Ins.Planet2)
         {
             pl7.SetCity(2);
             if (ShowFullBanner)
@@ -766,12 +757,12 @@ public class MenuManager : MonoBehaviour
             elements[3].GetComponent<DefineID>().ForInGO.GetComponent<StoreList>().UpdateDigits();
         }
 
-        if (ID == 6)
+        if (ID == (int)Ins.Planet)
         {
             pl6.SetCity(1);
         }
 
-        if (ID == 7)
+        if (ID == (int)Ins.Planet2)
         {
             pl7.SetCity(2);
         }
@@ -821,7 +812,7 @@ public class MenuManager : MonoBehaviour
         if (_this._currentFadeFlash == FadeFlash.OUT) FadeOUTLoading();
 
         // Whenever the main camera is at z 0 or in front of it, it is pushed back to z -10.
-        if ((bool)Camera.main)
+        if (Camera.main)
             if (!(Camera.main.transform.position.z > 0))
             {
                 Camera.main.transform.position = new Vector3(0, 0, -10);
@@ -833,11 +824,11 @@ public class MenuManager : MonoBehaviour
             if (Mytimer > 0)
             {
                 Mytimer -= Time.deltaTime;
-                // inc runs from 1 down to 0 as the timer expires. With TimeFade 0.5 and 0.25
+                // fadeAlpha runs from 1 down to 0 as the timer expires. With TimeFade 0.5 and 0.25
                 // seconds left, alpha is 0.5.
-                inc = Mytimer / TimeFade;
+                fadeAlpha = Mytimer / TimeFade;
                 c = FadePlane.renderer.material.color;
-                c.a = inc;
+                c.a = fadeAlpha;
                 FadePlane.renderer.material.color = c;
             }
             if (Mytimer < 0) ActiveMenuFinish(NextID);
@@ -845,7 +836,7 @@ public class MenuManager : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (_IsMenuScene==true)
+            if (_IsMenuScene)
             {
                 // Back acts on the current page. The root page toggles the exit dialog, page 3
                 // closes its overlay (element 12) first if it is open, and the other pages return
@@ -857,7 +848,7 @@ public class MenuManager : MonoBehaviour
                         else { Exit.Hide(); }
                         break;
                     case (2):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
                     case (3):
                         if (elements[12].active)
@@ -867,25 +858,25 @@ public class MenuManager : MonoBehaviour
                             ButtonBuy._enabled = true;
                         }
                         else
-                            ActiveMenu(1);
+                            ActiveMenu((int)Ins.MainMenu);
                         break;
                     case (4):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
 
                     case (5):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
 
                     case (6):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
 
                     case (7):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
                     case (8):
-                        ActiveMenu(1);
+                        ActiveMenu((int)Ins.MainMenu);
                         break;
 
                 }

@@ -31,7 +31,7 @@ public class Planet : MonoBehaviour
 	public static int[] OrderPlanet =new int[17]{6,5,7,0,8,4,3,2,1,0,3,4,0,1,2,6,5};
 	public int Activecity=-1;
 	//prIVATE
-	Color[] car=new Color[10];
+	Color[] cityColors=new Color[10];
 	Color c;
 	Vector3 v3;
 	void Start () {
@@ -44,7 +44,7 @@ public class Planet : MonoBehaviour
 	public static string GetNameLocBl(int i){
 		return NamesBl[i];}
 	
-	public void FirstSetCity(int t)
+	public void FirstSetCity(int plnt)
 	{
 		
 		MenuManager.LoadPrefsCity();
@@ -54,9 +54,9 @@ public class Planet : MonoBehaviour
 			if(Cities2[i]){	
 		// Stores the opposite of the current unlock state, so the following SetCity sees every
 		// existing city as changed.
-		StateCityBefore[i+(t-1)*10]=!MenuManager.citiesActive[i+(t-1)*10];}	
+		StateCityBefore[i+(plnt-1)*10]=!MenuManager.citiesActive[i+(plnt-1)*10];}	
 
-			SetCity(t);
+			SetCity(plnt);
 		
 		
 		}
@@ -78,15 +78,15 @@ public class Planet : MonoBehaviour
 
 		// Only the first 15 cities are faded or resized, though the arrays are larger.
 		for(int i=0;i<15;i++) {
-		if(!(Cities[i] == null))
+		if(Cities[i] != null)
 		if(!(Activecity == i & !Moved))  {
 			// Non-active cities fade out by 0.057 per frame and are hidden once transparent or
 			// when fading is off.
-			if(car[i].a>0 & MenuManager.FadeActive) 
-				car[i].a-=0.057f ;
+			if(cityColors[i].a>0 & MenuManager.FadeActive) 
+				cityColors[i].a-=0.057f ;
 			else Cities[i].renderer.enabled=false;
-		MeshCreator.ColorButton(Cities[ i] ,new Color(1f ,1f ,1f ,car[i].a));}	
-		if(!(Cities2[i] == null))
+		MeshCreator.ColorButton(Cities[ i] ,new Color(1f ,1f ,1f ,cityColors[i].a));}	
+		if(Cities2[i] != null)
 		{
 			v3=Cities2[i].transform.localScale;
 			v3.x=3.5f;
@@ -97,10 +97,10 @@ public class Planet : MonoBehaviour
 		if(Activecity>-1 & !Moved)
 		{
 			Cities[Activecity].renderer.enabled=true;
-			if(car[Activecity].a<1)
+			if(cityColors[Activecity].a<1)
 			{
-				car[Activecity].a+=0.057f;
-				MeshCreator.ColorButton(Cities[Activecity] ,new Color(1f ,1f ,1f ,car[Activecity].a));
+				cityColors[Activecity].a+=0.057f;
+				MeshCreator.ColorButton(Cities[Activecity] ,new Color(1f ,1f ,1f ,cityColors[Activecity].a));
 			}
 			
 		}
@@ -130,10 +130,10 @@ public class Planet : MonoBehaviour
 			// name tables.
 			ID += (MenuManager.EarthMoon-1)*10;
 			MenuManager.elements[10].SetActiveRecursively(true);
-			int a = Prefabs.Order[ID,1];
+			int precedingLocation = Prefabs.Order[ID,1];
 			
 			MeshCreator.SetMesh("To start " + Planet.GetNameLocBl(ID),BlockText1, MeshCreator.Types.textmedium, BlockText1.renderer.material, false, MeshCreator.EAlignText.center);
-			MeshCreator.SetMesh(Planet.GetNameLocBl(a), BlockText2, MeshCreator.Types.textmedium, BlockText2.renderer.material, false, MeshCreator.EAlignText.center);
+			MeshCreator.SetMesh(Planet.GetNameLocBl(precedingLocation), BlockText2, MeshCreator.Types.textmedium, BlockText2.renderer.material, false, MeshCreator.EAlignText.center);
 			
 			// While the block notice is shown, the back button acts with ID 81; DelBlock restores
 			// ID 0 and target 5.

@@ -16,7 +16,7 @@ public class Select_level : MonoBehaviour
 
     public GameObject[] Numbers = new GameObject[20];
     public GameObject[] Checked = new GameObject[20];
-    Buttonclick Bc1;
+    Buttonclick backButton;
     public int ActiveNumber;
     public GameObject[] BeamsGO = new GameObject[200];
     public int BuildTempPrev;
@@ -33,7 +33,7 @@ public class Select_level : MonoBehaviour
     void Start()
     {
         _NameLevel = NameLevel;
-         Bc1 = Back2.GetComponent<Buttonclick>();
+         backButton = Back2.GetComponent<Buttonclick>();
          Pref1m = Pref1.GetComponent<MeshFilter>();
          Pref2m = Pref2.GetComponent<MeshFilter>();
          Pref1.renderer.material.shader = Shader.Find("Unlit/UnlitAlphaWithFade");
@@ -46,7 +46,7 @@ public class Select_level : MonoBehaviour
    public void SetBackAdress(int ID)
     {
         print("a");
-        Bc1.IDtoOPEN = ID;
+        backButton.IDtoOPEN = ID;
         if (ID == 6) { FonE.renderer.enabled = true; FonM.renderer.enabled = false; }
         if (ID == 7) { FonM.renderer.enabled = true; FonE.renderer.enabled = false; }
     }
@@ -65,8 +65,7 @@ public class Select_level : MonoBehaviour
             if (Checked[i] != null){ Destroy(Checked[i]); }
             if (MenuManager.Score[(MenuManager.EarthMoon - 1) * 10 + MenuManager.Level, i-1] > 0)
             {
-                Vector3 v3 = new Vector3(0f, 0f, 0f);
-                v3 = Numbers[i].transform.position;
+                Vector3 v3 = Numbers[i].transform.position;
                 // One unit nearer the camera so the check mark draws over its number button.
                 v3.z = v3.z - 1;
                 Checked[i] = Instantiate(check, v3, check.transform.rotation) as GameObject;
@@ -140,14 +139,14 @@ public class Select_level : MonoBehaviour
                 {
                     // File name is "system" (or "systemMoon") + remapped location + "." + level +
                     // ".txt"; Level+1 is passed because NewOrder takes a 1-based location.
-                    string num = "system" + MenuManager.NewOrder(MenuManager.Level + 1).ToString() + "." + Number.ToString()+".txt";
-                    string num2 = "systemMoon" + MenuManager.NewOrder(MenuManager.Level + 1).ToString() + "." + Number.ToString()+".txt";
+                    string earthFile = "system" + MenuManager.NewOrder(MenuManager.Level + 1).ToString() + "." + Number.ToString()+".txt";
+                    string moonFile = "systemMoon" + MenuManager.NewOrder(MenuManager.Level + 1).ToString() + "." + Number.ToString()+".txt";
                     MeshCreator.ColorButton(Numbers[Number], Color.gray);
                     MeshCreator.ColorButton(NumbersT[Number], Color.gray);
                     string path = "";
                     if (MenuManager.EarthMoon == 1) { path = "EarthLevels"; } else { path = "MoonLevels"; }
-                    if (MenuManager.EarthMoon == 1) { ReadData.LoadLevelFile(path,num); }
-                    if (MenuManager.EarthMoon == 2) { ReadData.LoadLevelFile(path,num2); }
+                    if (MenuManager.EarthMoon == 1) { ReadData.LoadLevelFile(path,earthFile); }
+                    if (MenuManager.EarthMoon == 2) { ReadData.LoadLevelFile(path,moonFile); }
                     BuildPreview();
                 }
             }

@@ -187,24 +187,24 @@ public class StoreList : MonoBehaviour
 
                     }
                 }
-                // math reaches 2 when the list is within Speed of Ftarget on both sides; it then
+                // withinSpeedCount reaches 2 when the list is within Speed of Ftarget on both sides; it then
                 // snaps exactly so the equality test below can pass.
-                int math = 0;
+                int withinSpeedCount = 0;
                 {
                     if (gameObject.transform.localPosition.x > Ftarget + Speed)
                     {
                         v3.x = v3.x - Speed;
                     }
                     else
-                        math++;
+                        withinSpeedCount++;
 
                     if (gameObject.transform.localPosition.x < Ftarget - Speed)
                     {
                         v3.x = v3.x + Speed;
                     }
                     else
-                        math++;
-                    if (math == 2)
+                        withinSpeedCount++;
+                    if (withinSpeedCount == 2)
                     {
                         buy = false;
                         v3.x = Ftarget;
