@@ -27,7 +27,6 @@ public class BombLoad : MonoBehaviour
                     BombManager.DeleteBombsNumber(0);
                 else
                     BombManager.DeleteBombsNumber(1);
-                copy = null;
             }
         }
         // This is cleared only after every Property call, so restored bombs are placed exactly

@@ -89,7 +89,7 @@ public class BombManager : MonoBehaviour
         }
         return result;
     }
-    private void UpdatePart1()
+    private void GrabTouchedBomb()
     {
         for (int i = 0; i < GameManager.allBombs.Length; i++)
         {
@@ -118,7 +118,7 @@ public class BombManager : MonoBehaviour
             }
         }
     }
-    private void UpdatePart2()
+    private void PlaceOrDragBomb()
     {
         if (_currentProcess == PBC.PlaceBomb)
         {
@@ -245,8 +245,8 @@ public class BombManager : MonoBehaviour
         }
         if (GameManager._currentProcess == ProcessBomb.PlacingBombs)
         {
-            UpdatePart1();
-            UpdatePart2();
+            GrabTouchedBomb();
+            PlaceOrDragBomb();
         }
     }
 
@@ -289,15 +289,15 @@ public class BombManager : MonoBehaviour
         }
         bool Free = true;
         Vector2 positionovr = ScreenEngine.GetWorldCameraClick();
-        int _Identificator = ScreenEngine.CheckCollisionBeam();
-        if (_Identificator > -1)
+        int beamId = ScreenEngine.CheckCollisionBeam();
+        if (beamId > -1)
         {
-            if (FreeBeam(_Identificator, null) == false)
+            if (!FreeBeam(beamId, null))
             {
                 Free = false;
                 Allert.ViewAllert(2);
             }
-            if (GameManager._beams[_Identificator]._Material == Prefabs.nameMaterial[1])
+            if (GameManager._beams[beamId]._Material == Prefabs.nameMaterial[1])
             {
                 Free = false;
                 Allert.ViewAllert(1);
@@ -305,8 +305,8 @@ public class BombManager : MonoBehaviour
             if (Free)
             {
                 _currentBomb = (Bomb)Instantiate(Prefabs._Bomb[currentBombSelected]);
-                _currentBomb.Property(new Vector3(positionovr.x, positionovr.y, 1), _Identificator, BombNumber);
-                LastBeamOver = _Identificator;
+                _currentBomb.Property(new Vector3(positionovr.x, positionovr.y, 1), beamId, BombNumber);
+                LastBeamOver = beamId;
                 justCreatedBomb = true;
                 if (currentBombSelected == 0)
                 {

@@ -26,20 +26,20 @@ public class ButtonManager : MonoBehaviour {
 	public static string _Result;
 	public static bool firstadmobbool = false;
 	
-	static Vector3 v1 = new Vector3(10.4f, -3.2f, 1);
-	static Vector3 v2 = new Vector3(15.6f, -3.2f, 1);
-	static Vector3 v3 = new Vector3(10.4f, -3.15f, 1);
-	static Vector3 v4 = new Vector3(15.6f, -3.15f, 1);
+	static Vector3 leftPos = new Vector3(10.4f, -3.2f, 1);
+	static Vector3 rightPos = new Vector3(15.6f, -3.2f, 1);
+	static Vector3 leftPosDim = new Vector3(10.4f, -3.15f, 1);
+	static Vector3 rightPosDim = new Vector3(15.6f, -3.15f, 1);
 	
-	static Vector3 vinp1 = new Vector3(11.9f, -3.16f, 1.1f);
-	static Vector3 vinp2 = new Vector3(14.1f, -3.2f, 1.1f);
-	static Vector3 vinp3 = new Vector3(11.9f, -3.08f, 1.1f);
-	static Vector3 vinp4 = new Vector3(14.1f, -3.1f, 1.1f);
+	static Vector3 leftInsidePos = new Vector3(11.9f, -3.16f, 1.1f);
+	static Vector3 rightInsidePos = new Vector3(14.1f, -3.2f, 1.1f);
+	static Vector3 leftInsidePosDim = new Vector3(11.9f, -3.08f, 1.1f);
+	static Vector3 rightInsidePosDim = new Vector3(14.1f, -3.1f, 1.1f);
 	
-	static Vector3 sinp1 = new Vector3(9.6f, -3.47f, 1.1f);
-	static Vector3 sinp2 = new Vector3(15.1f, -3.47f, 1.1f);
-	static Vector3 sinp3 = new Vector3(9.6f, -3.42f, 1.1f);
-	static Vector3 sinp4 = new Vector3(15.1f, -3.42f, 1.1f);
+	static Vector3 leftInside2Pos = new Vector3(9.6f, -3.47f, 1.1f);
+	static Vector3 rightInside2Pos = new Vector3(15.1f, -3.47f, 1.1f);
+	static Vector3 leftInside2PosDim = new Vector3(9.6f, -3.42f, 1.1f);
+	static Vector3 rightInside2PosDim = new Vector3(15.1f, -3.42f, 1.1f);
 	
 	
 	public static void firstadmob(bool stat)
@@ -55,30 +55,30 @@ public class ButtonManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// id 0 draws the button as selected (white, resting offsets). Any other id draws it gray and
+	/// state 0 draws the button as selected (white, resting offsets). Any other state draws it gray and
 	/// shifted. ButtonID 2 uses the left-hand offsets, every other ID the right-hand ones.
 	/// </summary>
-	public static void ScaleButton(GameObject _but, int id)
+	public static void ScaleButton(GameObject _but, int state)
 	{
 		stBut = _but.GetComponent<Button>();
 		
 		if (stBut != null)
 		{
-			if (id==0)
+			if (state==0)
 			{
 				MeshCreator.ColorButton(stBut.GOinside, Color.white);
 				
-				if (stBut.ButtonID == 2)
+				if (stBut.ButtonID == (int)Buttons.bomb)
 				{
-					stBut.GOinside.transform.localPosition  = vinp1;
-					stBut.GOinside2.transform.localPosition  = sinp1;
-					_but.transform.localPosition = v1;
+					stBut.GOinside.transform.localPosition  = leftInsidePos;
+					stBut.GOinside2.transform.localPosition  = leftInside2Pos;
+					_but.transform.localPosition = leftPos;
 				}
 				else
 				{
-					_but.transform.localPosition = v2;
-					stBut.GOinside.transform.localPosition  = vinp2;
-					stBut.GOinside2.transform.localPosition  = sinp2;
+					_but.transform.localPosition = rightPos;
+					stBut.GOinside.transform.localPosition  = rightInsidePos;
+					stBut.GOinside2.transform.localPosition  = rightInside2Pos;
 				}
 
 			}
@@ -86,17 +86,17 @@ public class ButtonManager : MonoBehaviour {
 			{
 				MeshCreator.ColorButton(stBut.GOinside, Color.gray);
 				
-				if (stBut.ButtonID == 2)
+				if (stBut.ButtonID == (int)Buttons.bomb)
 				{
-					stBut.GOinside.transform.localPosition  = vinp3;
-					stBut.GOinside2.transform.localPosition  = sinp3;
-					_but.transform.localPosition = v3;
+					stBut.GOinside.transform.localPosition  = leftInsidePosDim;
+					stBut.GOinside2.transform.localPosition  = leftInside2PosDim;
+					_but.transform.localPosition = leftPosDim;
 				}
 				else
 				{
-					_but.transform.localPosition = v4;
-					stBut.GOinside.transform.localPosition  = vinp4;
-					stBut.GOinside2.transform.localPosition  = sinp4;
+					_but.transform.localPosition = rightPosDim;
+					stBut.GOinside.transform.localPosition  = rightInsidePosDim;
+					stBut.GOinside2.transform.localPosition  = rightInside2PosDim;
 				}
 			}
 		}
@@ -204,7 +204,7 @@ public class ButtonManager : MonoBehaviour {
 		
 		switch (ID)
 		{
-		case 5: // gift pressed
+		case (int)Buttons.gift: // gift pressed
 			
 			if (GameManager._currentProcess == ProcessBomb.NoAction)
 			{
@@ -230,7 +230,7 @@ public class ButtonManager : MonoBehaviour {
 			
 			break;
 			
-		case 0:
+		case (int)Buttons.back:
 			
 			Time.timeScale = 1;
 			
@@ -240,17 +240,17 @@ public class ButtonManager : MonoBehaviour {
 			
 			break;
 			
-		case 13:
+		case (int)Buttons.LevelShop:
 			
-			Buttonclick s = (Buttonclick)Prefabs._Lines[2].GetComponent<Buttonclick>();
+			Buttonclick rewardButton = Prefabs._Lines[2].GetComponent<Buttonclick>();
 			
-			if (s)
+			if (rewardButton)
 			{
-				      s.Inside[0].renderer.enabled = false;
-			          Buttonclick s2d = (Buttonclick)s.Inside[0].GetComponent<Buttonclick>();
-		              s2d.OFF = false;
-					  s.OFF = false;
-					  s.SetWhite();
+				      rewardButton.Inside[0].renderer.enabled = false;
+			          Buttonclick coverButton = rewardButton.Inside[0].GetComponent<Buttonclick>();
+		              coverButton.OFF = false;
+					  rewardButton.OFF = false;
+					  rewardButton.SetWhite();
 			}
 			
 			if (!MyButtonsBlock)
@@ -279,7 +279,7 @@ public class ButtonManager : MonoBehaviour {
 			
 			break;
 			
-		case 6: // +1 bomb
+		case (int)Buttons.plus1bomb: // +1 bomb
 			
 			// A gift can only be used while the menu is fully open and not animating (processing
 			// is false).
@@ -323,7 +323,7 @@ public class ButtonManager : MonoBehaviour {
 			}
 			break;
 			
-		case 7: // higher
+		case (int)Buttons.higherLevel: // higher
 
 			if (!processing)
 			if (_currentGiftState == GiftButton.opening)
@@ -366,13 +366,13 @@ public class ButtonManager : MonoBehaviour {
 					Prefabs._3DText[1].text = Mathf.RoundToInt((Prefabs._Levelbars[0].transform.position.y/Level.scale)).ToString();
 					Prefabs._3DText[1].gameObject.transform.position = new Vector3(18,(Prefabs._Levelbars[0].transform.position.y+(1.25f)),0.15f);
 					// Sets the label colour to RGB (0, 180/255, 1).
-					Prefabs._3DText[1].renderer.material.SetColor("_Color",new Color(0,180/(float)255,1,1));
+					Prefabs._3DText[1].renderer.material.SetColor("_Color",new Color(0,180/255f,1,1));
 				}
 			}
 
 			break;
 			
-		case 8: // skip level
+		case (int)Buttons.skip: // skip level
 			
 			if (!processing)
 			if (_currentGiftState == GiftButton.opening)
@@ -427,7 +427,7 @@ public class ButtonManager : MonoBehaviour {
 			break;
 			
 			// Changing Bomb Type (1 2)
-		case 2:
+		case (int)Buttons.bomb:
 			
 			if (BombManager.currentBombSelected == 1)
 			{
@@ -444,7 +444,7 @@ public class ButtonManager : MonoBehaviour {
 			break;
 			
 			
-		case 1:
+		case (int)Buttons.superbomb:
 			if (BombManager.currentBombSelected == 0)
 			{
 				MeshCreator.ColorButton(Prefabs._Buttons[10]	, Color.gray);
@@ -459,7 +459,7 @@ public class ButtonManager : MonoBehaviour {
 			break;
 			
 			
-		case 3: // explode bombs
+		case (int)Buttons.explode: // explode bombs
 						
 			if (GameManager._currentProcess == ProcessBomb.NoAction)
 			{
@@ -488,7 +488,7 @@ public class ButtonManager : MonoBehaviour {
 			
 			break;
 			
-		case 4: // restart / button pressed
+		case (int)Buttons.restart: // restart / button pressed
 			
 			if (!MyButtonsBlock)
 			{
@@ -582,7 +582,7 @@ public class ButtonManager : MonoBehaviour {
 		
 			
 			
-		case 9: // back to location
+		case (int)Buttons.WinMap: // back to location
 			
 			if (!MyButtonsBlock)
 			{
@@ -597,7 +597,7 @@ public class ButtonManager : MonoBehaviour {
 			break;
 			
 			
-		case 11: // "NEXT LEVEL"
+		case (int)Buttons.WinNext: // "NEXT LEVEL"
 			
 			if (!MyButtonsBlock)
 			{
@@ -701,7 +701,7 @@ public class ButtonManager : MonoBehaviour {
 	
 	void Update()
 	{
-		if (!(ButtonManager.GameManager))
+		if (!ButtonManager.GameManager)
 		GameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
 		
 		// When ScreenEngine.countf is 0, the gift button may be toggled again.

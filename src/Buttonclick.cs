@@ -411,11 +411,11 @@ public class Buttonclick : MonoBehaviour {
 						
 							//-----More games-----
 							case 40:
-								ButtonManager.Pressed(4);
+								ButtonManager.Pressed((int)Buttons.restart);
 								break;
 							//-----Exit_button-----
 							case 41:
-								ButtonManager.Pressed(9);
+								ButtonManager.Pressed((int)Buttons.WinMap);
 								PlayHavenControl.CallPlace(5);	
 								break;
 							//-----Other games-----
@@ -427,12 +427,12 @@ public class Buttonclick : MonoBehaviour {
 								}
 								else
 								{
-									ButtonManager.Pressed(11);
+									ButtonManager.Pressed((int)Buttons.WinNext);
 								}
 								break;
 							//-----back from othergame-----
 							case 43:
-								ButtonManager.Pressed(13);
+								ButtonManager.Pressed((int)Buttons.LevelShop);
 								break;
 							/////////
 							//Other//

@@ -22,13 +22,13 @@ public class Explosion : MeshMaker
 		{
 			if (PlayerPrefs.GetInt("OnVibra") == 1) iPhoneUtils.Vibrate();
 			
-			GameObject soundSource2 = Object.Instantiate(Prefabs._Explosion[2]) as GameObject;
+			GameObject soundSource = Object.Instantiate(Prefabs._Explosion[2]) as GameObject;
 			onlyoneSound = 1;
-			soundSource2.transform.parent = GameObject.Find("SoundsExplosion").transform;
+			soundSource.transform.parent = GameObject.Find("SoundsExplosion").transform;
        // SoundLevel is read on a 0..20 scale, e.g. 10 gives volume 0.5. "bigExplosion" is played
        // 1.5 times louder.
-       soundSource2.GetComponent<AudioSource>().volume = PlayerPrefs.GetInt("SoundLevel")/20f;
-			if (gameObject.name == "bigExplosion") soundSource2.GetComponent<AudioSource>().volume = soundSource2.GetComponent<AudioSource>().volume*1.5f;
+       soundSource.GetComponent<AudioSource>().volume = PlayerPrefs.GetInt("SoundLevel")/20f;
+			if (gameObject.name == "bigExplosion") soundSource.GetComponent<AudioSource>().volume = soundSource.GetComponent<AudioSource>().volume*1.5f;
 			
             // At most two shakes are started while GameManager.ShakeCount is below 2.
             if (GameManager.ShakeCount < 2) GameManager.StartShake();

@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour
 		UpdateShake();
 		// The menu, which takes the back key elsewhere, is hidden while a level runs.
 		if (Input.GetKeyDown(KeyCode.Escape))
-			ButtonManager.Pressed(0);
+			ButtonManager.Pressed((int)Buttons.back);
 		switch (_currentProcess)
 		{
 			case ProcessBomb.Destroying:

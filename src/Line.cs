@@ -10,8 +10,7 @@ public class Line : MonoBehaviour
 		if (Input.GetButton("Fire1"))
 		{
 			Vector3 temp = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5));
-			Vector2 temp2 = new Vector2(temp.x, temp.y);
-			if (ScreenButton.Contains(temp2))
+			if (ScreenButton.Contains(new Vector2(temp.x, temp.y)))
 			{
 				// Maps the touch x across the bar to 0..20: left edge 0, centre 10, right edge 20.
 				// The rect assumes localScale equals the world size centred on position.

@@ -883,7 +883,7 @@ public class MenuManager : MonoBehaviour
             }
             else
             {
-                ButtonManager.Pressed(0);
+                ButtonManager.Pressed((int)Buttons.back);
             }
         }
     }

@@ -118,13 +118,13 @@ public class Message : MonoBehaviour
     /// <summary>
     /// Only leaf objects get the layer; a parent with children keeps its own.
     /// </summary>
-    static public void SetLayer(GameObject GO, int Lr)
+    static public void SetLayer(GameObject obj, int layer)
     {
-        if (GO.transform.childCount > 0)
-            foreach (Transform child in GO.transform)
-                SetLayer(child.gameObject, Lr);
+        if (obj.transform.childCount > 0)
+            foreach (Transform child in obj.transform)
+                SetLayer(child.gameObject, layer);
         else
-            GO.layer = Lr;
+            obj.layer = layer;
     }
 
 

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class MoVeTarget : MonoBehaviour
 {
-	float Number;
+	float framesLeft;
 	public Planet Pl;
-	Vector2 V2speed;
+	Vector2 step;
 	Vector3 v3=new Vector3(-15.25f,18.6f,-48.15f);
-	Vector2 Temp;
+	Vector2 toTarget;
 	Vector2 v2;
 	public int i;
 	public static bool city;
@@ -24,26 +24,26 @@ public class MoVeTarget : MonoBehaviour
 			i=0;
 			v3=gameObject.transform.position;
 			v2.x=v3.x;v2.y=v3.y;
-			Temp= Pl.TargetPos- v2;
-			// Number is how many frames the remaining distance takes at maxspeed, so each step
+			toTarget= Pl.TargetPos- v2;
+			// framesLeft is how many frames the remaining distance takes at maxspeed, so each step
 			// covers one frame's worth.
-			Number=Temp.magnitude/(maxspeed * Time.deltaTime);
-			V2speed.x=Mathf.Abs((Pl.TargetPos.x-v2.x)/Number);
-			V2speed.y=Mathf.Abs((Pl.TargetPos.y-v2.y)/Number);
+			framesLeft=toTarget.magnitude/(maxspeed * Time.deltaTime);
+			step.x=Mathf.Abs((Pl.TargetPos.x-v2.x)/framesLeft);
+			step.y=Mathf.Abs((Pl.TargetPos.y-v2.y)/framesLeft);
 					// Each axis counts as arrived when within half a step of the target; all four
 					// checks must pass, i reaching 4, to finish.
-					if(Pl.TargetPos.x > v3.x + V2speed.x /2)
-						v3.x=v3.x+V2speed.x;
+					if(Pl.TargetPos.x > v3.x + step.x /2)
+						v3.x=v3.x+step.x;
 					else i++;
-					if(Pl.TargetPos.x < v3.x - V2speed.x /2)
-						v3.x=v3.x-V2speed.x;
+					if(Pl.TargetPos.x < v3.x - step.x /2)
+						v3.x=v3.x-step.x;
 					else i++;
 			
-					if(Pl.TargetPos.y > v3.y + V2speed.y /2)
-						v3.y=v3.y+V2speed.y;
+					if(Pl.TargetPos.y > v3.y + step.y /2)
+						v3.y=v3.y+step.y;
 					else i++;
-					if(Pl.TargetPos.y < v3.y - V2speed.y /2)
-						v3.y=v3.y-V2speed.y;
+					if(Pl.TargetPos.y < v3.y - step.y /2)
+						v3.y=v3.y-step.y;
 					else i++;
 					if(i==4){
 						Pl.Moved=false;

@@ -40,30 +40,30 @@ public partial class SuperBomb : MonoBehaviour
 
 
     /// <summary>
-    /// Records how the blast circle (centre f2, radius R) cuts beam f1 along its long axis,
+    /// Records how the blast circle (centre, radius R) cuts the beam along its long axis,
     /// appending to Coord/Coord2 at BeamDamageCount. -1000,-1000 marks an empty piece. Arrays hold
     /// 100 entries and the count is not bounded here.
     /// </summary>
-    public static void BigBomb(GameObject f1, Vector2 f2, float R)
+    public static void BigBomb(GameObject beam, Vector2 centre, float R)
     {
         {
-            Bm = f1.GetComponent<Beam>();
+            Bm = beam.GetComponent<Beam>();
             BeamId[BeamDamageCount] = Bm.ID;
         }
         // Adds 90 degrees so v1 and v2 are the ends along the beam's local Y, half the Y scale
         // from its centre.
-        float angle = f1.transform.eulerAngles.z/180*Mathf.PI + Mathf.PI/2F;
-        float BeamHalfHeight = f1.transform.localScale.y/2F;
-        Vector2 v1 = new Vector2(f1.transform.position.x + BeamHalfHeight*Mathf.Cos(angle),f1.transform.position.y + BeamHalfHeight*Mathf.Sin(angle));
-        Vector2 v2 = new Vector2(f1.transform.position.x + BeamHalfHeight*Mathf.Cos(angle+Mathf.PI),f1.transform.position.y+BeamHalfHeight*Mathf.Sin(angle+Mathf.PI));
+        float angle = beam.transform.eulerAngles.z/180*Mathf.PI + Mathf.PI/2F;
+        float BeamHalfHeight = beam.transform.localScale.y/2F;
+        Vector2 v1 = new Vector2(beam.transform.position.x + BeamHalfHeight*Mathf.Cos(angle),beam.transform.position.y + BeamHalfHeight*Mathf.Sin(angle));
+        Vector2 v2 = new Vector2(beam.transform.position.x + BeamHalfHeight*Mathf.Cos(angle+Mathf.PI),beam.transform.position.y+BeamHalfHeight*Mathf.Sin(angle+Mathf.PI));
 
         Vector2 n1 = new Vector2(0F,0F);
         Vector2 n2 = new Vector2(0F, 0F);
 
-        if (prover2(v1, v2, f2, R, out n1, out n2))
+        if (prover2(v1, v2, centre, R, out n1, out n2))
         {
-            float d1 = Vector2.Distance(v1, f2);
-            float d2 = Vector2.Distance(v2, f2);
+            float d1 = Vector2.Distance(v1, centre);
+            float d2 = Vector2.Distance(v2, centre);
 
             // Both ends inside the circle: whole beam lies inside, so both pieces are empty.
             if (d1 < R & d2 < R)
@@ -78,8 +78,8 @@ public partial class SuperBomb : MonoBehaviour
             // each end is paired with its nearer crossing point.
             if (d1 > R & d2 > R)
             {
-                float Ln1 = Vector2.Distance(n1, new Vector2(f1.transform.position.x, f1.transform.position.y));
-                float Ln2 = Vector2.Distance(n2, new Vector2(f1.transform.position.x, f1.transform.position.y));
+                float Ln1 = Vector2.Distance(n1, new Vector2(beam.transform.position.x, beam.transform.position.y));
+                float Ln2 = Vector2.Distance(n2, new Vector2(beam.transform.position.x, beam.transform.position.y));
 
                 if (Ln1 < BeamHalfHeight & Ln2 < BeamHalfHeight)
                 {
@@ -106,8 +106,8 @@ public partial class SuperBomb : MonoBehaviour
             // the outside end; the second piece is empty.
             if ((d1-R)*(d2-R)<0)
             {
-                float Ln1 = Vector2.Distance(n1, new Vector2(f1.transform.position.x, f1.transform.position.y));
-                float Ln2 = Vector2.Distance(n2, new Vector2(f1.transform.position.x, f1.transform.position.y));
+                float Ln1 = Vector2.Distance(n1, new Vector2(beam.transform.position.x, beam.transform.position.y));
+                float Ln2 = Vector2.Distance(n2, new Vector2(beam.transform.position.x, beam.transform.position.y));
                 if (Ln1<Ln2)
                 {
                 if (d2> R) {Coord[BeamDamageCount] = new Vector4(n1.x, n1.y, v2.x, v2.y);} 

@@ -21,22 +21,21 @@ public GameObject cant;
     static Vector3 Mouse3;
     void Update()
     {
-        bool f = true;
         if (Buttonclick.GetEnable())
         {
-            bool errs = false;
+            bool cityPressed = false;
             foreach (GameObject cities2 in Pl.Cities2)
             {
                 if (cities2!=null)
                 if (ButtonClass.Button(cities2))
                 {
-                    // errs becomes true if any city button was pressed this frame, blocking the
+                    // cityPressed becomes true if any city button was pressed this frame, blocking the
                     // background tap.
-                    errs = errs | f; 
+                    cityPressed = true;
                 }
             }
             
-            if (ButtonClass.Button(gameObject) && !ButtonClass.Button(BackButton) && !errs)
+            if (ButtonClass.Button(gameObject) && !ButtonClass.Button(BackButton) && !cityPressed)
             {
                 if (!ButtonClass.Button(cant)||(!cant.active))
                 {

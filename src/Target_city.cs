@@ -54,11 +54,11 @@ public class Target_city : MonoBehaviour
                 // Sets the background and back target for Earth (6) or Moon (7).
                 if (MenuManager.EarthMoon == 1)
                 {
-                    SL1.SetBackAdress(6);
+                    SL1.SetBackAdress((int)MenuManager.Ins.Planet);
                 }
                 if (MenuManager.EarthMoon == 2)
                 {
-                    SL1.SetBackAdress(7);
+                    SL1.SetBackAdress((int)MenuManager.Ins.Planet2);
                 }
                 
             }

@@ -11,7 +11,7 @@ public class Win : MonoBehaviour
 
 	public GameObject Top;
 
-	static int Button_inc=0;
+	static int showCount=0;
     static Vector3 v3;
 	static GameObject[] _ButtonsText{get{return _this.ButtonsText;}}
 	
@@ -51,8 +51,6 @@ public class Win : MonoBehaviour
 	void Awake ()
 	{
 	    FadeSpeed = 2f;
-		if (FadeSpeed == 0)
-			FadeSpeed = 2.0f;
 		_this = this;
 	}
 	
@@ -97,7 +95,7 @@ public class Win : MonoBehaviour
 		_ButtonsText[8].transform.localPosition = new Vector3(_ButtonsText[8].transform.localPosition.x, 14.3f, _ButtonsText[8].transform.localPosition.z);
 		// Parity alternates the offer between shows. Even shows x1 at Prices[0] with ID 231, and
 		// odd shows x5 at Prices[1] with ID 232.
-		if (Button_inc%2==0)
+		if (showCount%2==0)
 		{
 			MeshCreator.SetMesh("x1", _ButtonsText[3], MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[6]);
 			MeshCreator.SetMesh(ButtonBuy.Prices[0].ToString()+"$", _ButtonsText[4], MeshCreator.Types.textlarge, _this.Top.renderer.material);
@@ -109,11 +107,9 @@ public class Win : MonoBehaviour
 			 else
 			 MeshCreator.SetMesh("20$", _ButtonsText[5], MeshCreator.Types.textlarge, _this.Top.renderer.material);
 			 
-		  	Buttonclick _Bclick = _ButtonsText[6].GetComponent<Buttonclick>();
-		  	_Bclick.ID = 231;
+		  	_ButtonsText[6].GetComponent<Buttonclick>().ID = 231;
 		  	
-		  	Buttonclick _Bclick1 = _ButtonsText[7].GetComponent<Buttonclick>();
-		  	_Bclick1.ID = 233;
+		  	_ButtonsText[7].GetComponent<Buttonclick>().ID = 233;
 			
 			}
 			else
@@ -126,11 +122,9 @@ public class Win : MonoBehaviour
 			 else
 			 MeshCreator.SetMesh("20$", _ButtonsText[5], MeshCreator.Types.textlarge, _this.Top.renderer.material);
 
-		  	Buttonclick _Bclick = _ButtonsText[6].GetComponent<Buttonclick>();
-		  	_Bclick.ID = 232;
+		  	_ButtonsText[6].GetComponent<Buttonclick>().ID = 232;
 		  	
-		  	Buttonclick _Bclick1 = _ButtonsText[7].GetComponent<Buttonclick>();
-		  	_Bclick1.ID = 233;
+		  	_ButtonsText[7].GetComponent<Buttonclick>().ID = 233;
 			
 			}
 		
@@ -171,9 +165,9 @@ public class Win : MonoBehaviour
 			Prefabs._Buttons[2].GetComponent<Buttonclick>().ID = 40;
 			
 		}
-		MeshCreator.SetMesh(((int)_level).ToString(), _this.Level, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
-		MeshCreator.SetMesh(((int)_levelpoint).ToString(), _this.Points, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
-		MeshCreator.SetMesh(((int)_Dm).ToString()+'$', _this.DM, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
+		MeshCreator.SetMesh(_level.ToString(), _this.Level, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
+		MeshCreator.SetMesh(_levelpoint.ToString(), _this.Points, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
+		MeshCreator.SetMesh(_Dm.ToString()+'$', _this.DM, MeshCreator.Types.textlarge, Prefabs._GamePlayMaterials[5], false, MeshCreator.EAlignText.left);
 		}
 		MenuManager.Fade(_this.gameObject, MyTimer);
     }
@@ -204,7 +198,7 @@ public class Win : MonoBehaviour
 				// Clamped so the last Fade call gets exactly 1. The reset to 0 afterwards stops
 				// the per-frame fading and makes the next ShowWinMes rebuild.
 				MyTimer = 1;
-				Button_inc++;
+				showCount++;
 				
 				firstpress=true;
 				ShowWinMes(s_win, s_level, s_levelpoint, s_Dm);
