@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class Button : MeshMaker
 {
@@ -14,7 +13,6 @@ public class Button : MeshMaker
     public GameObject GOinside;
     public GameObject GOinside2;
     public bool _enabled = true;
-    static Dictionary<string, int> ab;
 
     public void Awake()
     {

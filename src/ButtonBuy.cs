@@ -10,7 +10,7 @@ public class ButtonBuy : MonoBehaviour {
   public Vector2 Finish;
   public int ID;
   static int BuyRes;
-  static int temp;
+  static int balanceAfter;
   /// <summary>
   /// Multiplier on every bomb price; 0.7 during a sale, e.g. 450 becomes 315.
   /// </summary>
@@ -22,7 +22,7 @@ public class ButtonBuy : MonoBehaviour {
   public bool InScroolList = false;
   bool touchflag = false;
   int touccounter=-1;
-  float TempTime = 20;
+  float framesPerSecond = 20;
   float ButtonBlackTime = 0.552f;
 
   static Color color_white = new Color(1, 1, 1, 1);
@@ -48,12 +48,12 @@ public class ButtonBuy : MonoBehaviour {
   static int BuyBomb(int Price, int Count) {
     if (MenuManager.Money < Price)
       return MenuManager.Money - Price;
-    temp = MenuManager.Money - Price;
+    balanceAfter = MenuManager.Money - Price;
     MenuManager.Money -= Price;
     MenuManager.Superbomb += Count;
     BombManager.TotalSuperBombs += Count;
-    // temp holds the balance after purchase, equal to the new Money.
-    return temp;
+    // balanceAfter is the balance after purchase, equal to the new Money.
+    return balanceAfter;
   }
 
   /// <summary>
@@ -199,13 +199,13 @@ public class ButtonBuy : MonoBehaviour {
             // Estimates frames per second from frame time; 20 is used while paused because
             // deltaTime is then 0.
             if (Time.timeScale > 0)
-              TempTime = 1 / Time.deltaTime;
+              framesPerSecond = 1 / Time.deltaTime;
             else
-              TempTime = 20;
+              framesPerSecond = 20;
           }
           
           // About 0.552 s of holding, e.g. 11 frames at 20 fps.
-          if (touccounter > ButtonBlackTime * TempTime && InScroolList) {
+          if (touccounter > ButtonBlackTime * framesPerSecond && InScroolList) {
             touccounter = -1;
             ButtonBlackAnim(true);
           }
@@ -232,11 +232,11 @@ public class ButtonBuy : MonoBehaviour {
         if (ScreenEngine.CheckCollisionFinger(0, gameObject)) {
           if (InScroolList) {
             if (Time.timeScale > 0)
-              TempTime = 1 / Time.deltaTime;
+              framesPerSecond = 1 / Time.deltaTime;
             else
-              TempTime = 20;
+              framesPerSecond = 20;
           }
-          if (touccounter > ButtonBlackTime * TempTime && InScroolList) {
+          if (touccounter > ButtonBlackTime * framesPerSecond && InScroolList) {
             touccounter = -1;
             ButtonBlackAnim(false);
           }

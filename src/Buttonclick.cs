@@ -42,7 +42,7 @@ public class Buttonclick : MonoBehaviour {
 	public	bool		MoveEscape;
 	public	bool		OFF;
 	public	GameObject	UpperLayerObj;
-	private static int	NlevelInt;
+	private static int	orderIndex;
 	public bool InScroolList;
 	public bool NoColor;
 	public GameObject[] Inside;
@@ -298,9 +298,9 @@ public class Buttonclick : MonoBehaviour {
 					{
 						// IDs 6 and 7 also choose the world. EarthMoon is 1-based, and menus 6 and
 						// 7 are 5 + EarthMoon.
-						if (IDtoOPEN==6)MenuManager.EarthMoon		= 1;
-						if (IDtoOPEN==7)MenuManager.EarthMoon		= 2;
-						if ((IDtoOPEN==7)&(!MenuManager.Version))
+						if (IDtoOPEN==(int)MenuManager.Ins.Planet)MenuManager.EarthMoon		= 1;
+						if (IDtoOPEN==(int)MenuManager.Ins.Planet2)MenuManager.EarthMoon		= 2;
+						if ((IDtoOPEN==(int)MenuManager.Ins.Planet2)&(!MenuManager.Version))
 						{
 							// Without Version, IDtoOPEN 7 shows popup elements[11] in place of the
 							// menu and disables all other buttons. Popup buttons 60, 61 and 62
@@ -719,23 +719,23 @@ public class Buttonclick : MonoBehaviour {
 							///////////////
 							//-----LevelNext-----
 							case 82:
-							  // NlevelInt walks 0..16 over Planet.OrderPlanet and skips 9. Slots
+							  // orderIndex walks 0..16 over Planet.OrderPlanet and skips 9. Slots
 							  // 0-8 are world 1 and slots 10-16 are world 2. For example, 8 steps
 							  // to 10, and 16 wraps to 0.
-							  NlevelInt++;
-							  if (NlevelInt>16) 
+							  orderIndex++;
+							  if (orderIndex>16) 
 							  {
-								  NlevelInt=0;
+								  orderIndex=0;
 							  }
-							  if (NlevelInt==9)NlevelInt=10;
-							  if (NlevelInt<9) 
+							  if (orderIndex==9)orderIndex=10;
+							  if (orderIndex<9) 
 							  {
-							    MenuManager.Level = Planet.OrderPlanet[NlevelInt];
+							    MenuManager.Level = Planet.OrderPlanet[orderIndex];
 							    MenuManager.EarthMoon = 1;
 							  }
 							  else 
 							  {
-							    MenuManager.Level = Planet.OrderPlanet[NlevelInt];
+							    MenuManager.Level = Planet.OrderPlanet[orderIndex];
 							    MenuManager.EarthMoon = 2;
 							  }
 							  MenuManager.NLevel = 1;
@@ -747,22 +747,22 @@ public class Buttonclick : MonoBehaviour {
 							  break;
 							//-----LevelPrevious-----
 							case 83:
-							  NlevelInt--;
+							  orderIndex--;
 							  // Stepping down from 10 lands on 8, and below 0 wraps to 16, so 9 is
 							  // never reached.
-							  if (NlevelInt==9)NlevelInt=8;
-							  if (NlevelInt<0) 
+							  if (orderIndex==9)orderIndex=8;
+							  if (orderIndex<0) 
 							  {
-								  NlevelInt=16;
+								  orderIndex=16;
 							  }
-							  if (NlevelInt<9) 
+							  if (orderIndex<9) 
 							  {
-							    MenuManager.Level = Planet.OrderPlanet[NlevelInt];
+							    MenuManager.Level = Planet.OrderPlanet[orderIndex];
 							    MenuManager.EarthMoon = 1;
 							  }
 							  else 
 							  {
-							    MenuManager.Level = Planet.OrderPlanet[NlevelInt];
+							    MenuManager.Level = Planet.OrderPlanet[orderIndex];
 							    MenuManager.EarthMoon = 2;
 							  }
 							  MenuManager.NLevel = 1;

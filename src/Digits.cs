@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -12,13 +11,12 @@ public class Digits:MeshMaker
 	public static Digits _this;
 	 
 	static bool _show = false;
-	static int tempinc = 0;
+	static int redrawFrames = 0;
 	public static int leftint = 0;
 	public static int rightint = 0;
 	public static int moneyint = 0;
 	public static int timerint = 0;
 	
-	static Dictionary<string, int> ac;
 	
 	void Start()
 	{
@@ -32,12 +30,12 @@ public class Digits:MeshMaker
 	public static void Show()
 	{
 		_show = true;
-		tempinc = 0;
+		redrawFrames = 0;
 	}
 	
 	void ShowDigit()
 	{
-		if (this == _this) tempinc++;
+		if (this == _this) redrawFrames++;
 		WriteNumber("_left", BombManager.TotalSuperBombs);
 		WriteNumber("_right", rightint);
 		WriteNumber("_money", MenuManager.Money);
@@ -52,8 +50,8 @@ public class Digits:MeshMaker
 		}
 		
 		
-		// Only _this counts, so tempinc reaches 4 after four frames, and then the redraw stops.
-		if (tempinc > 3)
+		// Only _this counts, so redrawFrames reaches 4 after four frames, and then the redraw stops.
+		if (redrawFrames > 3)
 		{
 			_show = false;	
 		}

@@ -14,17 +14,17 @@ public class FonScale : MonoBehaviour
 
 	public static void St(GameObject _GO, bool _FadePlateSpecial)
 	{
-		Camera _MC = Camera.main;
+		Camera cam = Camera.main;
 		// Falls back to Prefabs.MainCamera when no camera is tagged MainCamera.
 		if (!Camera.main)
 		{
-			_MC =  Prefabs.MainCamera;
+			cam =  Prefabs.MainCamera;
 		}
 		// This is the top-right screen corner at depth 5. h is the camera centre minus that
 		// corner, i.e. negative half-extents, so multiplying by -2 gives the full visible width
 		// and height.
-		Vector2 rightvertex = _MC.ScreenToWorldPoint(new Vector3(_MC.pixelWidth, _MC.pixelHeight, 5));
-		Vector2 h = new Vector2(_MC.transform.position.x - rightvertex.x,  _MC.transform.position.y - rightvertex.y);
+		Vector2 rightvertex = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, cam.pixelHeight, 5));
+		Vector2 h = new Vector2(cam.transform.position.x - rightvertex.x,  cam.transform.position.y - rightvertex.y);
 		if (_FadePlateSpecial)
 		{
 			// Scales _this, the last instance that ran Awake, not _GO, to twice _GO's height by
