@@ -50,7 +50,6 @@ public class Fade : MonoBehaviour
 		// At speed 2 a show goes 0, 0.01, 2.01 and ends on its second frame. A hide goes 0, 0.999,
 		// -1.001 and also ends in two frames.
 		FadeSpeed = 2f;
-		if (FadeSpeed == 0f) FadeSpeed = 0.5f;
 	}
 
 	void Update()
