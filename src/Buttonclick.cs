@@ -300,7 +300,7 @@ public class Buttonclick : MonoBehaviour {
 						// 7 are 5 + EarthMoon.
 						if (IDtoOPEN==(int)MenuManager.Ins.Planet)MenuManager.EarthMoon		= 1;
 						if (IDtoOPEN==(int)MenuManager.Ins.Planet2)MenuManager.EarthMoon		= 2;
-						if ((IDtoOPEN==(int)MenuManager.Ins.Planet2)&(!MenuManager.Version))
+						if ((IDtoOPEN==7)&(!MenuManager.Version))
 						{
 							// Without Version, IDtoOPEN 7 shows popup elements[11] in place of the
 							// menu and disables all other buttons. Popup buttons 60, 61 and 62

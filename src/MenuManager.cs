@@ -557,12 +557,12 @@ public class MenuManager : MonoBehaviour
     }
 
 
-    public static string GenerateSMD(int money, int superbomb)
+    public static string GenerateSMD(int _temp1, int _temp2)
     {
 
         // The string hashed for the money check combines both values with the device identifier,
         // so the stored hash only matches on the device that wrote it.
-        return money.ToString() + " SALT_PLACEHOLDER_1 " + SystemInfo.deviceUniqueIdentifier + " SALT_PLACEHOLDER_2 " + superbomb.ToString();
+        return _temp1.ToString() + " SALT_PLACEHOLDER_1 " + SystemInfo.deviceUniqueIdentifier + " SALT_PLACEHOLDER_2 " + _temp2.ToString();
     }
     /// <summary>
     /// Money and superbombs are always saved together with the hash of both values. Changing either
@@ -572,14 +572,15 @@ public class MenuManager : MonoBehaviour
     {
         PlayerPrefs.SetInt("NMoney", _Money);
         PlayerPrefs.SetInt("NSuperBombs", _Superbomb);
-        PlayerPrefs.SetString("smd", CalculateMD5Hash(GenerateSMD(_Money, _Superbomb)));
+        string b = GenerateSMD(_Money, _Superbomb);
+        PlayerPrefs.SetString("smd", CalculateMD5Hash(b));
     }
     public static void SaveVar()
     {
         PlayerPrefs.SetInt("MusicLevel", MusicLevel);
         PlayerPrefs.SetInt("SoundLevel", SoundLevel);
         SaveImp(Money, Superbomb);
-        PlayerPrefs.SetInt("wasAny", wasAnyInAppPurch ? 1 : 0);
+        PlayerPrefs.SetInt("wasAny", (wasAnyInAppPurch == true) ? 1 : 0);
     }
 
 
